@@ -1,0 +1,35 @@
+namespace Insectopia.Model.Cards.CountingCards;
+
+using Insectopia.Model.Players;
+using Insectopia.View;
+using Microsoft.Xna.Framework.Graphics;
+
+internal class RainbowStagBeetle : Insectopia.Cards.CountingCard
+{
+    public static Texture2D? StagBeetle { get; }
+
+    public RainbowStagBeetle()
+    : base(
+        name: "RainbowStagBeetle",
+        Cardtype.bug,
+
+        exchangeValue: 2,
+        CardBorder.yellow,
+        Resources.rainbowStagBeetle!,
+        Rarity.U2)
+    {}
+
+
+    public override void OnPlayByOnAs(Player player, Player recipient, Card card)
+    {
+        int bugCount =
+        CountOf(Cardtype.bug, player)
+        + CountOf(Cardtype.bug, Game1.OpponentOf(player));
+
+        if(bugCount > 0)
+        {
+            recipient.AddExtraWinPoints(bugCount);
+            View.Effects.CardGameEffect.Add(new View.Effects.VisualCardEffect(card, View.Resources.vpGainIcon));
+        }
+    }
+}

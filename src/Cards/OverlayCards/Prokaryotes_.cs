@@ -1,0 +1,33 @@
+namespace Insectopia.Model.Cards.OverlayCards;
+
+using Insectopia.Model.Players;
+using Insectopia.Model.Zones;
+
+using Insectopia.View.Effects;
+
+internal class Prokaryotes_ : OverlayCard
+{
+    public Prokaryotes_()
+    : base(
+        "Prokaryotes_",
+        Cardtype.micro,
+
+        exchangeValue: 0,
+        CardBorder.yellow,
+        View.Resources.microOrganism_!,
+        rarity: Rarity.C)
+    {}
+
+    public override void OnPlayByOnAs(Player player, Player recipient, Card card)
+    {
+        Biotope recipientsBiotope = recipient.GetBiotope();
+        if(recipientsBiotope.IsRedUnder(card) || recipientsBiotope.IsGreenUnder(card))
+        {
+            player.SetPlayRestriction(null);
+            CardGameEffect.Add(new VisualCardEffect(card,
+            View.Resources.playAgain!));
+        }
+    }
+
+    public override bool CanBePlayedOn(Card card) => IsGreenOrRed(card);
+}

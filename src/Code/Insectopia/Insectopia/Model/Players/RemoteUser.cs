@@ -1,0 +1,83 @@
+using Insectopia.Controller.Controllers.GameControllers;
+using Insectopia.Controller.Controllers.GameControllers.Local;
+using Insectopia.Controller.Controllers.GameControllers.Remote;
+using Insectopia.Controller.Controllers.GameControllers.Remote.DTOs;
+using Insectopia.Controllers.Options;
+using Insectopia.Model.Cards;
+using System.Collections.Generic;
+
+namespace Insectopia.Model.Players {
+	class RemoteUser : Player {
+		public RemoteUser(List<int> indices) : base(CardListFrom(indices)) {
+		}
+
+		public override void OnStartTurn() {
+			base.OnStartTurn();
+			DevourController devour = new DevourController(this);
+			while (devour.ListOptions().Count == 1) {
+				devour.ListOptions()[0].Perform();
+			}
+			if (devour.ListOptions().Count > 1) {
+				Game1.SetControllerTo(new RemoteController(devour));
+			} else {
+				AfterDevourPhase();
+			}
+		}
+
+		protected override void StartOfPlayPhase() {
+			Game1.SetControllerTo(new RemoteController(new DragController(this)));
+		}
+
+		private static List<Card> CardListFrom(List<int> indices) {
+			var builtDeckFromDatagram = new List<Card>();
+			for (int i = 0; i < indices.Count; i++) {
+				var index = indices[i];
+				var card = Collection.allCards[index]();
+				builtDeckFromDatagram.Add(card);
+			}
+			return builtDeckFromDatagram;
+		}
+
+		//"part of abstract"					Player
+		//"part of constructor"					Game1
+		internal override void ChooseTopCardFor(CashInBiotope equilibriumOption) {
+			PlaceOnTopController placeOnTop = new PlaceOnTopController(this, equilibriumOption, (GameController)Game1.CurrentController());
+			WaitForRemoteUsersChoiceFor(placeOnTop);
+		}
+
+		//"part of abstract"					Player
+		//"part of constructor"					Game1
+		internal override void ChooseCardForAfricanMosquito(CardBorder overlayedColor) {
+			MosquitoController controller = new MosquitoController(this, (GameController)Game1.CurrentController(), overlayedColor);
+			if (controller.ListOptions().Count > 0) {
+				WaitForRemoteUsersChoiceFor(controller);
+			}
+		}
+
+		private void WaitForRemoteUsersChoiceFor(GameController controller) {
+			Game1.SetControllerTo(new RemoteController(controller));
+		}
+
+		//"part of abstract"					Player
+		//"part of constructor"					Game1
+		internal override void GainControlVia(GameController controller) {
+			RemoteController remoteController = new RemoteController(controller);
+			Game1.SetControllerTo(remoteController);
+		}
+
+		internal override void ShuffleDeck() {
+			try {
+				var littleData = REST.GET("loadDeck.php", "filename=" + RNG.RandomSeed().ToString());
+				var decklistData = Game1.DeserializeFrom<StartOfPvpData>(littleData);
+				deck.Clear();
+				for (int i = 0; i < decklistData.decklistIndicesShuffled.Count; i += 1) {
+					var builtDeckFromDatagram = Collection.allCards[decklistData.decklistIndicesShuffled[i]];
+					deck.Add(builtDeckFromDatagram());
+				}
+				View.Resources.shuffle.Play();
+			} catch {
+				ShuffleDeck();
+			}
+		}
+	}
+}

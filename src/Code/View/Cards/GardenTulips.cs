@@ -1,0 +1,38 @@
+using Insectopia.View;
+using Insectopia.View.Effects;
+
+namespace Insectopia.Model.Cards
+{
+    class GardenTulips : Card
+    {
+        public GardenTulips()
+            : base("GardenTulips", Cardtype.flower, 3, CardBorder.green, Resources.tulips, Rarity.U2) { }
+
+        public override void OnPlayByOnAs(Players.Player player, Players.Player recipient, Card card)
+        {
+            Card drawn = recipient.Draw();
+
+            if (drawn != null)
+            {
+                int value = drawn.GetExchangeValue();
+
+                drawn.Reveal();
+
+                CardGameEffect.Add(new VisualCardEffect(card, Resources.drawIcon));
+
+                if (drawn.GetCardtype() == Cardtype.bee)
+                {
+                    value *= 2;
+                }
+
+                if (value > 0)
+                {
+                    CardGameEffect
+                        .Add(new VisualCardEffect(card, Resources.vpGainIcon));
+
+                    recipient.AddExtraWinPoints(value);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Insectopia.View.Effects;
+using Insectopia.View;
+
+namespace Insectopia.Model.Cards
+{
+    class PickerelWeed : Card
+    {
+        public PickerelWeed()
+            : base("PickerelWeed", Cardtype.flower, 1, CardBorder.green, Resources.pickerelWeed, Rarity.U2) { }
+
+        public override void OnPlayByOnAs(Players.Player player, Players.Player recipient, Card card)
+        {
+            if (recipient.DeckCount() > 0)
+            {
+                CardGameEffect.Add(new VisualCardEffect(card, Resources.drawIcon));
+            }
+            recipient.Draw(1);
+        }
+    }
+}

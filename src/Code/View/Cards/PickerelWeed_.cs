@@ -1,0 +1,19 @@
+using Insectopia.View.Effects;
+using Insectopia.View;
+
+namespace Insectopia.Model.Cards
+{
+    class PickerelWeed_ : Card
+    {
+        public PickerelWeed_()
+            : base("PickerelWeed_", Cardtype.flower, 1, CardBorder.green, Resources.pickerelWeed_, Rarity.U) { }
+
+        public override void OnPlayByOnAs(Players.Player player, Players.Player recipient, Card card)
+        {
+            if (recipient.DeckCount() > 0)
+            {
+                CardGameEffect.Add(new VisualCardEffect(card, Resources.drawIcon));
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using Insectopia.Controller.Options;
+using Insectopia.Controllers.Options;
+using Insectopia.Model.Players;
+using Insectopia.View;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace Insectopia.Controller.Controllers.GameControllers.Local;
+
+class ShopController : ReleaseController
+{
+    public ShopController() : base(Game1.GetPlayer1())
+    {
+    }
+    
+    internal override List<Option> ListOptions()
+    {
+        return new List<Option>() 
+            { 
+                new BackToShop(Layout.doneButtonHitbox),
+                new CollectReward(Layout.chestx1hitbox, 1),
+                new CollectReward(Layout.chestx5hitbox, 5)
+            };
+    }
+    
+    internal override bool CanPass()
+    {
+        return false;
+    }
+    
+    internal override void DrawOverBiotopeOfWith(Player player, SpriteBatch _spritebatch){}
+    internal override void DrawUnderBiotopeOfWith(Player player, SpriteBatch _spritebatch){}
+}

@@ -1,0 +1,11 @@
+using Insectopia.Model.Players;
+using Insectopia.View;
+
+namespace Insectopia.Controller.Controllers.GameControllers.Remote
+{
+    enum Status
+    {
+        notInQueue,
+        waitingForOpponentsDecklist
+    };
+}

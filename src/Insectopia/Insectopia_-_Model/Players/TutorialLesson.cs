@@ -1,0 +1,32 @@
+namespace Insectopia.Model.Players
+{
+    enum TutorialLesson
+    {
+        greetings,
+        pepTalk,
+        cardAreWorthPoints,
+        emptyYourHand,
+        cardsInFrontOfYou,
+        inEitherBiotope,
+        exchangeValue,
+        lure,
+        demandYourself,
+        demandOnRival,
+        haveRivalsSitOut,
+        notFulfillingDemand,
+        noRedNextToYellow,
+        overlay1,
+        overlayingMayGrant,
+        devour,
+        beingRestricted,
+        manageToHave,
+        asLongAsEquilibrium,
+        cashIn,
+        woodenBoxes,
+        biotopeCollapse,
+        synthesis,
+        unfulfilledDemand,
+        deckIsEmpty,
+        youWin
+    }
+}

@@ -1,0 +1,10 @@
+namespace Insectopia.View.Log
+{
+    enum DiagonalDirection
+    {
+        NE,
+        SE,
+        SW,
+        NW
+    }
+}

@@ -1,0 +1,9 @@
+namespace Insectopia.View.Rooms
+{
+    enum ChestSlot
+    {
+        leftChest,
+        middleChest,
+        rightChest
+    }
+}

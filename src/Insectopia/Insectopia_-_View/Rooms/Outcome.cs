@@ -1,0 +1,9 @@
+namespace Insectopia.View.Rooms
+{
+    enum Outcome
+    {
+        draw,
+        loss,
+        win
+    }
+}

@@ -1,0 +1,19 @@
+using Insectopia.Model.Cards;
+using Microsoft.Xna.Framework;
+
+namespace Insectopia.Controller.Options
+{
+    // Specific Options should only have its Perform-method implemented.
+    // The superclass Option takes care of actually changing the GameController.
+
+    class GoToDeckEditor : Insectopia.Controllers.Options.Option
+    {
+        internal GoToDeckEditor() : base(View.Layout.deckeditorHitbox) { }
+
+        internal override void Perform()
+        {
+            View.Resources.click.Play();
+            Game1.SetRoomTo(new View.Rooms.DeckEditor());
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Insectopia.Model.Cards;
+using Microsoft.Xna.Framework;
+
+namespace Insectopia.Controller.Options
+{
+    // Specific Options should only have its Perform-method implemented.
+    // The superclass Option takes care of actually changing the GameController.
+
+    class GoToLogin : Insectopia.Controllers.Options.Option
+    {
+        public GoToLogin() : base(View.Layout.goToLogInButtonHitbox)
+        { }
+
+        internal override void Perform()
+        {
+            View.Resources.click.Play();
+            Game1.SetRoomTo(new View.Rooms.Login());
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Insectopia.Model.Cards;
+using Microsoft.Xna.Framework;
+
+namespace Insectopia.Controller.Options
+{
+    // Specific Options should only have its Perform-method implemented.
+    // The superclass Option takes care of actually changing the GameController.
+
+    class GoToShop : Insectopia.Controllers.Options.Option
+    {
+        public GoToShop() : base(View.Layout.shopHitbox) { }
+        internal override void Perform()
+        {
+            View.Resources.click.Play();
+            Game1.SetRoomTo(new View.Rooms.ShopRoom());
+        }
+    }
+}
