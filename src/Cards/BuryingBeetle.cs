@@ -4,8 +4,8 @@ using Insectopia.View;
 using Insectopia.View.Effects;
 using Insectopia.View.Log;
 using Microsoft.Xna.Framework.Graphics;
-using static Insectopia.Model.Game;
-using static Insectopia.View.Game1;
+using static Insectopia.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

@@ -5,8 +5,8 @@ using Insectopia.Model.Zones;
 using Insectopia.View;
 using Insectopia.View.Effects;
 using Microsoft.Xna.Framework.Graphics;
-using static Insectopia.Model.Game;
-using static Insectopia.View.Game1;
+using static Insectopia.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {
@@ -32,7 +32,7 @@ namespace Insectopia.Cards
                 if (buryAmount > 0)
                 {
                     CardGameEffect.Add(new VisualCardEffect(card, Resources.buryIcon));
-                    BuryRandomHandCards buryRandomHandCards = new BuryRandomHandCards(opponent, buryAmount, CurrentController());
+                    BuryRandomHandCards buryRandomHandCards = new BuryRandomHandCards(opponent, buryAmount, (Controller.Controllers.GameControllers.GameController)CurrentController());
                     opponent.GainControlVia(buryRandomHandCards);
                 }
             }

@@ -1,10 +1,9 @@
 using Insectopia.Model.Cards;
-using Insectopia.Model.Game_Elements;
 using Insectopia.Model.Players;
 using Insectopia.View;
 using Insectopia.View.Effects;
-using static Insectopia.Model.Game;
-using static Insectopia.View.Game1;
+using static Insectopia.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

@@ -2,8 +2,8 @@ using Insectopia.Model.Cards;
 using Insectopia.Model.Players;
 using Insectopia.View;
 using Insectopia.View.Effects;
-using static Insectopia.Model.Game;
-using static Insectopia.View.Game1;
+using static Insectopia.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

@@ -380,10 +380,10 @@ namespace Insectopia
             Resources.nameAndRating = Content.Load<Texture2D>("Name&Rating Kopie");
             Resources.overlayEliminate = Content.Load<Texture2D>("OverlayEffect Kopie");
             Resources.winpointTaskbar = Content.Load<Texture2D>("WinpointTaskBar Kopie");
-            Resources.diagonalArrows[Log.DiagonalDirection.NE] = Content.Load<Texture2D>("arrowUpRight");
-            Resources.diagonalArrows[Log.DiagonalDirection.SE] = Content.Load<Texture2D>("arrowDownRight");
-            Resources.diagonalArrows[Log.DiagonalDirection.SW] = Content.Load<Texture2D>("arrowDownLeft");
-            Resources.diagonalArrows[Log.DiagonalDirection.NW] = Content.Load<Texture2D>("arrowUpLeft");
+            Resources.diagonalArrows[View.Log.DiagonalDirection.NE] = Content.Load<Texture2D>("arrowUpRight");
+            Resources.diagonalArrows[View.Log.DiagonalDirection.SE] = Content.Load<Texture2D>("arrowDownRight");
+            Resources.diagonalArrows[View.Log.DiagonalDirection.SW] = Content.Load<Texture2D>("arrowDownLeft");
+            Resources.diagonalArrows[View.Log.DiagonalDirection.NW] = Content.Load<Texture2D>("arrowUpLeft");
             Resources.matchMaking = Content.Load<Texture2D>("MatchmakingScreen");
             Resources.backButton = Content.Load<Texture2D>("backButton");
             Resources.concedeButton = Content.Load<Texture2D>("concedeButton");

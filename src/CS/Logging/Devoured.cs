@@ -1,5 +1,4 @@
 using Insectopia.Model.Cards;
-using Insectopia.Model.Cards.CardTypes;
 using Insectopia.Model.Players;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Insectopia.Model;
 using Insectopia.Model.Cards;
-using Insectopia.Model.Cards.CardTypes;
 using Insectopia.Model.Players;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

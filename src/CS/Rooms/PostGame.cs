@@ -4,7 +4,6 @@ using Insectopia.Controller.Controllers.GameControllers.Remote;
 using Insectopia.Controller.Controllers.GameControllers.Remote.DTOs;
 using Insectopia.Model;
 using Insectopia.Model.Cards;
-using Insectopia.Model.Cards.CardTypes;
 using Insectopia.Model.Players;
 using Insectopia.View;
 using Microsoft.Xna.Framework;

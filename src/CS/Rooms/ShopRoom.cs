@@ -1,7 +1,6 @@
 using Insectopia.Controller.Controllers;
 using Insectopia.Model;
 using Insectopia.Model.Cards;
-using Insectopia.Model.Cards.CardTypes;
 using Insectopia.Controller.Controllers.GameControllers.Local;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,7 +1,7 @@
 using Insectopia.Model.Cards;
 using Insectopia.Model.Players;
 using Insectopia.View;
-using static Insectopia.Model.Game;
+using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

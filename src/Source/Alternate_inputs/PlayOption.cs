@@ -89,7 +89,7 @@ namespace Insectopia.Controllers.Options
                 if (player.GetBiotope().GetTopCardAt(i).Has(Keyword.XmasTime))
                 { 
                     Card xmasTimeCard = player.GetBiotope().GetTopCardAt(i);
-                    PlayRestriction firstxmaspr = new PlayRestriction(new() { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(player).GetBiotope(), xmasTimeCard);
+                    PlayRestriction firstxmaspr = new PlayRestriction(new List<CardBorder>() { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(player).GetBiotope(), xmasTimeCard);
                     player.SetPlayRestriction(firstxmaspr);
                 }
             }
@@ -99,7 +99,7 @@ namespace Insectopia.Controllers.Options
                 if (Game1.OpponentOf(player).GetBiotope().GetTopCardAt(i).Has(Keyword.XmasTime))
                 { 
                     Card xmasTimeCard = Game1.OpponentOf(player).GetBiotope().GetTopCardAt(i);
-                    PlayRestriction firstXmasPr = new PlayRestriction(new() { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(player).GetBiotope(), xmasTimeCard);
+                    PlayRestriction firstXmasPr = new PlayRestriction(new List<CardBorder>() { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(player).GetBiotope(), xmasTimeCard);
                     player.SetPlayRestriction(firstXmasPr);
                 }
             }

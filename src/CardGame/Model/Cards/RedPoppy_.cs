@@ -9,7 +9,7 @@ namespace Insectopia.Model.Cards
     internal class RedPoppy_ : Card
     {
         public RedPoppy_() : base(name: "RedPoppy_", type: Cardtype.flower, 
-            score: 1, color: CardBorder.green, Resources.redPoppy_, rarity: Rarity.C) { }
+            exchangeValue: 1, color: CardBorder.green, Resources.redPoppy_, rarity: Rarity.C) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

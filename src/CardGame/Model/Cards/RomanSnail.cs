@@ -7,8 +7,8 @@ namespace Insectopia.Model.Cards
 {
     internal class RomanSnail : Card
     {
-        public RomanSnail() : base(name: "RomanSnail", type: Cardtype.none, score: 2, 
-            color: CardBorder.yellow, source: Resources.snail, Rarity.U2) { }
+        public RomanSnail() : base(name: "RomanSnail", type: Cardtype.none, exchangeValue: 2, 
+            color: CardBorder.yellow, image: Resources.snail, Rarity.U2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

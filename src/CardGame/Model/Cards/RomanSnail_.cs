@@ -7,7 +7,7 @@ namespace Insectopia.Model.Cards
 {
     internal class RomanSnail_ : Card
     {
-        public RomanSnail_() : base(name: "RomanSnail_", type: Cardtype.none, score: 2, 
+        public RomanSnail_() : base(name: "RomanSnail_", type: Cardtype.none, exchangeValue: 2, 
             color: CardBorder.yellow, Resources.snail_, rarity: Rarity.U) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)

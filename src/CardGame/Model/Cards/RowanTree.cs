@@ -6,7 +6,7 @@ namespace Insectopia.Model.Cards
 {
     internal class RowanTree : Card
     {
-        public RowanTree() : base(name: "RowanTree", type: Cardtype.none, score: 3, 
+        public RowanTree() : base(name: "RowanTree", type: Cardtype.none, exchangeValue: 3, 
             color: CardBorder.green, Resources.berryTree, Rarity.E)
         {
             keywords.Add(Keyword.FoodProvider);

@@ -7,8 +7,8 @@ namespace Insectopia.Model.Cards
 {
     internal class ScarabSacer : Card
     {
-        public ScarabSacer() : base(name: "ScarabSacer", type: Cardtype.bug, score: 2,
-            color: CardBorder.yellow, source: Resources.scarab, Rarity.E) { }
+        public ScarabSacer() : base(name: "ScarabSacer", type: Cardtype.bug, exchangeValue: 2,
+            color: CardBorder.yellow, image: Resources.scarab, Rarity.E) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card) { }
 

@@ -8,7 +8,7 @@ namespace Insectopia.Model.Cards
     internal class ShepherdsPurse_ : Card
     {
         public ShepherdsPurse_() : base(name: "ShepherdsPurse_", type: Cardtype.flower, 
-            score: 1, color: CardBorder.green, source: Resources.shepherdsPurse_, Rarity.C) { }
+            exchangeValue: 1, color: CardBorder.green, image: Resources.shepherdsPurse_, Rarity.C) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

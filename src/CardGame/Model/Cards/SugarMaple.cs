@@ -10,7 +10,7 @@ namespace Insectopia.Model.Cards
         internal static int equilibriumBonus = 5;
         
         public SugarMaple() : base(name: "SugarMaple", type: Cardtype.none, 
-            score: 3, color: CardBorder.green, source: Resources.broadLeaf, Rarity.E) 
+            exchangeValue: 3, color: CardBorder.green, image: Resources.broadLeaf, Rarity.E) 
         {
             keywords.Add(Keyword.Agriculture);
         }

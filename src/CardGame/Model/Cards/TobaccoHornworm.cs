@@ -10,14 +10,14 @@ namespace Insectopia.Model.Cards
         internal static int AMOUNT_TO_DEVOUR = 2;
 
         public TobaccoHornworm() : base(name: "TobaccoHornWorm", type: Cardtype.caterpillar,
-            score: 2, color: CardBorder.yellow, source: Resources.spikeyHead, Rarity.U2) { }
+            exchangeValue: 2, color: CardBorder.yellow, image: Resources.spikeyHead, Rarity.U2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {
             int recipiHandsize = recipient.HandSize();
             if (recipiHandsize > 0)
             {
-                SpikeyHeadController spikeyHeadCtrl = new SpikeyHeadController(recipient, card, 0, Game1.CurrentController());
+                SpikeyHeadController spikeyHeadCtrl = new SpikeyHeadController(recipient, card, 0, (Controller.Controllers.GameControllers.GameController)Game1.CurrentController());
                 int optionCount = spikeyHeadCtrl.ListOptions().Count;
                 if (optionCount > 0)
                 {

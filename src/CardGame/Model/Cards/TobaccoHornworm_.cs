@@ -8,7 +8,7 @@ namespace Insectopia.Model.Cards
         internal static int amountToDevour = 2;
 
         public TobaccoHornworm_() : base(name: "TobaccoHornWorm_", type: Cardtype.caterpillar,
-            score: 2, color: CardBorder.yellow, source: Resources.spikeyHead_, rarity: Rarity.U) { }
+            exchangeValue: 2, color: CardBorder.yellow, image: Resources.spikeyHead_, rarity: Rarity.U) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card) { }
 

@@ -7,7 +7,7 @@ namespace Insectopia.Model.Cards
 {
     internal class WildGourd : Card
     {
-        public WildGourd() : base(name: "WildGourd", type: Cardtype.none, score: 3,
+        public WildGourd() : base(name: "WildGourd", type: Cardtype.none, exchangeValue: 3,
                                   color: CardBorder.green, Resources.gourds, Rarity.C2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)

@@ -6,7 +6,7 @@ namespace Insectopia.Model.Cards
     internal class WildGourd_ : Card
     {
         public WildGourd_() : base(name: "WildGourd_", type: Cardtype.none, 
-            score: 3, color: CardBorder.green, Resources.gourds_, Rarity.C) {}
+            exchangeValue: 3, color: CardBorder.green, Resources.gourds_, Rarity.C) {}
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card) { }
     }

@@ -8,7 +8,7 @@ namespace Insectopia.Model.Cards
     internal class WoodlandFern : Card
     {
         public WoodlandFern() : base(name: "WoodlandFern", type: Cardtype.none, 
-            score: 2, color: CardBorder.green, Resources.ferny, Rarity.C2) { }
+            exchangeValue: 2, color: CardBorder.green, Resources.ferny, Rarity.C2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

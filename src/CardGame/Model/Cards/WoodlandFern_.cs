@@ -8,7 +8,7 @@ namespace Insectopia.Model.Cards
     internal class WoodlandFern_ : Card
     {
         public WoodlandFern_() : base(name: "WoodlandFern_", type: Cardtype.none,
-            score: 2, color: CardBorder.green, Resources.ferny_, rarity: Rarity.C) { }
+            exchangeValue: 2, color: CardBorder.green, Resources.ferny_, rarity: Rarity.C) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

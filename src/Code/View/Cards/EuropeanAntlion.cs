@@ -1,7 +1,6 @@
 using Insectopia.Controller.Controllers;
 using Insectopia.Controller.Controllers.GameControllers;
 using Insectopia.Controller.Controllers.GameControllers.RandomChoosers;
-using Insectopia.Model.Pickables;
 using Insectopia.Model.Players;
 using Insectopia.Model.Zones;
 using Insectopia.View;
@@ -21,7 +20,7 @@ namespace Insectopia.Model.Cards
 
             foreach (Player x_player in players)
             {
-                BuryRandomGreenCardFromHand controller = new BuryRandomGreenCardFromHand(x_player, Game1.CurrentController());
+                BuryRandomGreenCardFromHand controller = new BuryRandomGreenCardFromHand(x_player, (Controller.Controllers.GameControllers.GameController)Game1.CurrentController());
 
                 if (controller.ListOptions().Count > 0)
                 {

@@ -1,5 +1,4 @@
 using Insectopia.Controller.Controllers.GameControllers.RandomChoosers;
-using Insectopia.Model.Pickables;
 using Insectopia.Model.Players;
 using Insectopia.Model.Zones;
 using Insectopia.View;

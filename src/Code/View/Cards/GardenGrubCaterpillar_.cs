@@ -1,4 +1,3 @@
-using Insectopia.Model.Pickables;
 using Insectopia.Model.Players;
 using Insectopia.View;
 using Insectopia.View.Effects;

@@ -1,7 +1,6 @@
 using Insectopia.Controller.Controllers;
 using Insectopia.Controller.Controllers.GameControllers;
 using Insectopia.Controller.Controllers.GameControllers.RandomChoosers;
-using Insectopia.Model.Pickables;
 using Insectopia.Model.Players;
 using Insectopia.View;
 using Insectopia.View.Effects;
@@ -15,7 +14,7 @@ namespace Insectopia.Model.Cards
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {
-            DevourRandomHandCard controller = new DevourRandomHandCard(recipient, card, Game1.CurrentController());
+            DevourRandomHandCard controller = new DevourRandomHandCard(recipient, card, (Controller.Controllers.GameControllers.GameController)Game1.CurrentController());
 
             if (controller.ListOptions().Count > 0)
             {

@@ -2,7 +2,6 @@ using Insectopia.Controller;
 using Insectopia.Controller.Controllers;
 using Insectopia.Controller.Controllers.GameControllers;
 using Insectopia.Controller.Controllers.GameControllers.RandomChoosers;
-using Insectopia.Model.Pickables;
 using Insectopia.Model.Players;
 using Insectopia.Model.Zones;
 using Insectopia.View;

@@ -1,6 +1,5 @@
 using Insectopia.Model;
 using Insectopia.Model.Cards;
-using Insectopia.Model.Pickables;
 using Insectopia.Model.Players;
 using Insectopia.Model.Zones;
 using Insectopia.View;

@@ -2,8 +2,8 @@ using Insectopia.Model.Cards;
 using Microsoft.Xna.Framework;
 using System;
 using System.Collections.Generic;
-using static Insectopia.Model.Game;
-using static Insectopia.View.Game1;
+using static Insectopia.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.View.Animations
 {

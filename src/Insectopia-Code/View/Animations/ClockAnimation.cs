@@ -1,6 +1,6 @@
 using Insectopia.Model.Players;
 using Microsoft.Xna.Framework;
-using static Insectopia.Model.Game;
+using static Insectopia.Game1;
 
 namespace Insectopia.View.Animations
 {

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using Insectopia.Model.Cards;
 using Insectopia.View.Animations;
-using static Insectopia.View.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.View.Animations
 {

@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using Insectopia.Model.Players;
-using Insectopia.Model.Effects;
 using Insectopia.Model.Cards;
 using Insectopia.View;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using static Insectopia.View.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.View.Effects
 {

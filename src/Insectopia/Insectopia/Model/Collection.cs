@@ -3,7 +3,6 @@ using Insectopia.Model.Cards.OverlayCards;
 using Insectopia.Model.Cards.CountingCards;
 using Insectopia.Cards;
 using Insectopia.Model.Zones;
-using Insectopia.Model.Actions;
 using Insectopia.Controller.Controllers.GameControllers.Remote.DTOs;
 using Insectopia.Controller.Controllers.GameControllers.Remote;
 using Insectopia.Controller.Controllers.GameControllers.Local;

@@ -1,6 +1,5 @@
 using Insectopia.Model.Players;
 using Insectopia.View;
-using Insectopia.View.Audio;
 using Insectopia.View.Effects;
 using Microsoft.Xna.Framework;
 

@@ -1,15 +1,9 @@
 using Insectopia.Controller;
 using Insectopia.Controller.Controllers;
 using Insectopia.Controller.Controllers.GameControllers;
-using Insectopia.Controller.Controllers.Options;
-using Insectopia.Controller.Controllers.States;
-using Insectopia.Controller.Util;
 using Insectopia.Model.Zones;
-using Insectopia.Util;
 using Insectopia.View;
-using Insectopia.View.Audio;
 using Insectopia.View.Effects;
-using Insectopia.View.Screens;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;

@@ -1,7 +1,6 @@
 using Insectopia.Controller.Controllers.GameControllers.RandomChoosers;
 using Insectopia.Model.Players;
 using Insectopia.View;
-using Insectopia.View.Audio;
 using Insectopia.View.Effects;
 using Microsoft.Xna.Framework;
 

@@ -1,7 +1,6 @@
 using Insectopia.Model.Cards.OverlayCards;
 using Insectopia.Model.Players;
 using Insectopia.View;
-using Insectopia.View.Audio;
 using Insectopia.View.Effects;
 using Microsoft.Xna.Framework;
 

@@ -1,15 +1,11 @@
 using Insectopia.Controller.Controllers.GameControllers;
 using Insectopia.Controller.Controllers.GameControllers.Local;
-using Insectopia.Controller.Controllers.States;
-using Insectopia.Controller.States;
 using Insectopia.Model;
 using Insectopia.Model.Cards;
 using Insectopia.Model.Cards.OverlayCards;
 using Insectopia.Model.Players;
 using Insectopia.Model.Zones;
-using Insectopia.Util;
 using Insectopia.View;
-using Insectopia.View.Audio;
 using Insectopia.View.Effects;
 using System.Collections.Generic;
 

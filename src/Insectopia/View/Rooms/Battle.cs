@@ -3,11 +3,11 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Insectopia.Controller.Controllers.GameControllers;
 using Insectopia.Model.Cards;
+using Insectopia.Model.Zones;
 using Insectopia.Model.Players;
 using Insectopia.View.Animations;
 using Insectopia.Controller.Controllers;
 using Insectopia.Controller.Controllers.GameControllers.Local;
-using Insectopia.Model.Biotopes;
 using Microsoft.Xna.Framework.Media;
 using System.Timers;
 using Timer = System.Timers.Timer;
@@ -69,16 +69,16 @@ namespace Insectopia.View.Rooms {
             DrawExtraWinPointsScoreForWith(Game1.GetPlayer1(), spriteBatch);
             DrawExtraWinPointsScoreForWith(Game1.GetPlayer2(), spriteBatch);
 
-            controller.DrawUnderBiotopeOfWith(Game1.GetPlayer1(), spriteBatch); //Vine animation in the background
-            controller.DrawUnderBiotopeOfWith(Game1.GetPlayer2(), spriteBatch); //Vine animation in the background
+            ((GameController)controller).DrawUnderBiotopeOfWith(Game1.GetPlayer1(), spriteBatch); //Vine animation in the background
+            ((GameController)controller).DrawUnderBiotopeOfWith(Game1.GetPlayer2(), spriteBatch); //Vine animation in the background
 
             DrawBiotopeCardsForWith(Game1.GetPlayer1(), spriteBatch);
             DrawBiotopeCardsForWith(Game1.GetPlayer2(), spriteBatch);
 
             TryIndicatingSourceOfPlayRestrictionWith(spriteBatch);
 
-            controller.DrawOverBiotopeOfWith(Game1.GetPlayer1(), spriteBatch); //Vine animation in the foreground
-            controller.DrawOverBiotopeOfWith(Game1.GetPlayer2(), spriteBatch); //Vine animation in the foreground     
+            ((GameController)controller).DrawOverBiotopeOfWith(Game1.GetPlayer1(), spriteBatch); //Vine animation in the foreground
+            ((GameController)controller).DrawOverBiotopeOfWith(Game1.GetPlayer2(), spriteBatch); //Vine animation in the foreground     
             
             TryDrawingDevourPromptWith(spriteBatch);
             TryDrawingPlaceOnTopPromptWith(spriteBatch);
@@ -243,7 +243,7 @@ namespace Insectopia.View.Rooms {
         }
 
         private bool TurnCanBePassed() {
-            if (controller.CanPass()) {
+            if (((GameController)controller).CanPass()) {
                 return true;
             }
             return false;

@@ -9,8 +9,8 @@ namespace Insectopia.Model.Cards
 {
     internal class RegalJumpingSpider : Card
     {
-        public RegalJumpingSpider() : base(name: "RegalJumpingSpider", type: Cardtype.spider, score: 2,
-            color: CardBorder.red, source: Resources.jumpingSpider, rarity: Rarity.E) { }
+        public RegalJumpingSpider() : base(name: "RegalJumpingSpider", type: Cardtype.spider, exchangeValue: 2,
+            color: CardBorder.red, image: Resources.jumpingSpider, rarity: Rarity.E) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

@@ -8,7 +8,7 @@ namespace Insectopia.Model.Cards
     internal class ShepherdsPurse : Card
     {
         public ShepherdsPurse() : base(name: "ShepherdsPurse", type: Cardtype.flower, 
-            score: 1, color: CardBorder.green, Resources.shepherdsPurse, Rarity.C2) { }
+            exchangeValue: 1, color: CardBorder.green, Resources.shepherdsPurse, Rarity.C2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

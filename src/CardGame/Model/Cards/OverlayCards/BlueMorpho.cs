@@ -9,7 +9,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class BlueMorpho : OverlayCard
     {
         public BlueMorpho() : base("BlueMorpho", type: Cardtype.none, 
-            score: 3, color: CardBorder.yellow, Resources.blueMorpho, Rarity.E) { }
+            exchangeValue: 3, color: CardBorder.yellow, Resources.blueMorpho, Rarity.E) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

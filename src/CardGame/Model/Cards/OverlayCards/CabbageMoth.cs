@@ -9,7 +9,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class CabbageMoth : OverlayCard
     {
         public CabbageMoth() : base("CabbageMoth", type: Cardtype.none, 
-            score: 1, color: CardBorder.yellow, Resources.cabbageMoth, Rarity.E) 
+            exchangeValue: 1, color: CardBorder.yellow, Resources.cabbageMoth, Rarity.E) 
         {
             keywords.Add(Keyword.Punisher);
         }

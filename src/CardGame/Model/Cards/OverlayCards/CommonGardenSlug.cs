@@ -12,7 +12,7 @@ namespace Insectopia.Model.Cards.OverlayCards
         private static int amountOfCardsToReturn = 5; 
 
         public CommonGardenSlug() : base("CommonGardenSlug", Cardtype.none, 
-           score: 2, color: CardBorder.yellow, Resources.slug, Rarity.U2) { }
+           exchangeValue: 2, color: CardBorder.yellow, Resources.slug, Rarity.U2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

@@ -12,7 +12,7 @@ namespace Insectopia.Model.Cards.OverlayCards
         private static int amountOfCardsToReturn = 2; 
 
         public CommonGardenSlug_() : base("CommonGardenSlug_", Cardtype.none, 
-                score: 2, color: CardBorder.yellow, Resources.slug_, rarity: Rarity.U) {}
+                exchangeValue: 2, color: CardBorder.yellow, Resources.slug_, rarity: Rarity.U) {}
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

@@ -7,7 +7,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class CrossOrbWeaverSpider : OverlayCard
     {
         public CrossOrbWeaverSpider() : base("CrossOrbWeaverSpider", Cardtype.spider,
-            score: 2, color: CardBorder.red, Resources.webSpider, rarity: Rarity.U2) { }
+            exchangeValue: 2, color: CardBorder.red, Resources.webSpider, rarity: Rarity.U2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

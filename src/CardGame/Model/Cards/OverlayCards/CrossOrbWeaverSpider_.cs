@@ -7,7 +7,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class CrossOrbWeaverSpider_ : OverlayCard
     {
         public CrossOrbWeaverSpider_() : base("CrossOrbWeaverSpider_", Cardtype.spider,
-                score: 2, color: CardBorder.red, Resources.webSpider_, Rarity.U) { }
+                exchangeValue: 2, color: CardBorder.red, Resources.webSpider_, Rarity.U) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card) { }
 

@@ -7,7 +7,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class DesertLocust : OverlayCard
     {
         public DesertLocust() : base("DesertLocust", type: Cardtype.none, 
-            score: 2, color: CardBorder.yellow, Resources.locust, Rarity.U2)
+            exchangeValue: 2, color: CardBorder.yellow, Resources.locust, Rarity.U2)
         {
             keywords.Add(Keyword.PlantDevourer);
         }

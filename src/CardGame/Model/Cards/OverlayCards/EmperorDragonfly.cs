@@ -7,7 +7,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class EmperorDragonfly : OverlayCard
     {
         public EmperorDragonfly() : base("EmperorDragonfly", type: Cardtype.none, 
-            score: 3, color: CardBorder.red, View.Resources.dragonfly, Rarity.E) 
+            exchangeValue: 3, color: CardBorder.red, View.Resources.dragonfly, Rarity.E) 
         {
             keywords.Add(Keyword.SupremeHunter);
         }

@@ -10,7 +10,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class FieldCrickets : OverlayCard
     {
         public FieldCrickets() : base("FieldCrickets", type: Cardtype.none, 
-            score: 0, color: CardBorder.yellow, Resources.crickets, Rarity.U2) { }
+            exchangeValue: 0, color: CardBorder.yellow, Resources.crickets, Rarity.U2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

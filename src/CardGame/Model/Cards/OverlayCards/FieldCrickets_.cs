@@ -10,7 +10,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class FieldCrickets_ : OverlayCard
     {
         public FieldCrickets_() : base("FieldCrickets_", type: Cardtype.none, 
-            score: 1, color: CardBorder.yellow, Resources.crickets_, Rarity.U) {}
+            exchangeValue: 1, color: CardBorder.yellow, Resources.crickets_, Rarity.U) {}
         
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

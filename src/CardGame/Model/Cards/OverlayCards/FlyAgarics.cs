@@ -6,7 +6,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class FlyAgarics : OverlayCard
     {
         public FlyAgarics() : base("FlyAgarics", type: Cardtype.mushroom,
-            score: 2, color: CardBorder.green, View.Resources.flyAgarics, Rarity.U2) 
+            exchangeValue: 2, color: CardBorder.green, View.Resources.flyAgarics, Rarity.U2) 
         {
             keywords.Add(Keyword.BigFlyAgaricsMove);
         }

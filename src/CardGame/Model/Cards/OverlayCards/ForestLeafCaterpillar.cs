@@ -9,7 +9,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class ForestLeafCaterpillar : OverlayCard
     {
         public ForestLeafCaterpillar() : base("ForestLeafCaterpillar", type: Cardtype.caterpillar, 
-            score: 0, color: CardBorder.yellow, Resources.caterpillars, Rarity.C2) { }
+            exchangeValue: 0, color: CardBorder.yellow, Resources.caterpillars, Rarity.C2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

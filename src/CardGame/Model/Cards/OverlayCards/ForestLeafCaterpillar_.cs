@@ -9,7 +9,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class ForestLeafCaterpillar_ : OverlayCard
     {
         public ForestLeafCaterpillar_() : base("ForestLeafCaterpillar_", type: Cardtype.caterpillar, 
-            score: 0, color: CardBorder.yellow, Resources.caterpillars_, Rarity.C) { }
+            exchangeValue: 0, color: CardBorder.yellow, Resources.caterpillars_, Rarity.C) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         { 

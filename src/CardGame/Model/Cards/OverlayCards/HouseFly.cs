@@ -11,7 +11,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class HouseFly : CountingCard
     {
         public HouseFly() : base(name: "HouseFly", type: Cardtype.none,
-            score: 1, color: CardBorder.yellow, Resources.houseFly, Rarity.U2){ }
+            exchangeValue: 1, color: CardBorder.yellow, Resources.houseFly, Rarity.U2){ }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

@@ -11,7 +11,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class HouseFly_ : CountingCard
     {
         public HouseFly_() : base(name: "HouseFly_", type: Cardtype.none,
-            score: 1, color: CardBorder.yellow, Resources.houseFly_, rarity: Rarity.U) { }
+            exchangeValue: 1, color: CardBorder.yellow, Resources.houseFly_, rarity: Rarity.U) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

@@ -13,7 +13,7 @@ namespace Insectopia.Model.Cards.OverlayCards
         private Card copied2;
 
         public HoverFly() : base("HoverFly", type: Cardtype.none, 
-            score: 3, color: CardBorder.yellow, Resources.hoverFly, 
+            exchangeValue: 3, color: CardBorder.yellow, Resources.hoverFly, 
             Rarity.E) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)

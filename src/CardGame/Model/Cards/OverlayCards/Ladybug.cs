@@ -7,7 +7,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class Ladybug: OverlayCard
     {
         public Ladybug() : base("Ladybug", type: Cardtype.bug,
-            score: 1, color: CardBorder.yellow, Resources.ladybug, Rarity.U2) 
+            exchangeValue: 1, color: CardBorder.yellow, Resources.ladybug, Rarity.U2) 
         {
            keywords.Add(Keyword.LuckyCharm);
         }

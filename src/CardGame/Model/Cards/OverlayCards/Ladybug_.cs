@@ -6,7 +6,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class Ladybug_ : OverlayCard
     {
         public Ladybug_() : base("Ladybug_", type: Cardtype.bug,
-            score: 1, color: CardBorder.yellow, View.Resources.ladybug_, Rarity.U) 
+            exchangeValue: 1, color: CardBorder.yellow, View.Resources.ladybug_, Rarity.U) 
         {
             keywords.Add(Keyword.LuckyCharmLight);
         }

@@ -9,7 +9,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class MalariaMosquito : OverlayCard
     {
         public MalariaMosquito() : base("MalariaMosquito", type: Cardtype.mosquito, 
-            score: 0, color: CardBorder.yellow, Resources.africanMosquito, Rarity.E) {}
+            exchangeValue: 0, color: CardBorder.yellow, Resources.africanMosquito, Rarity.E) {}
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

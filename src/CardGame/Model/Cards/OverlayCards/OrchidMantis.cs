@@ -6,7 +6,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class OrchidMantis : OverlayCard
     {
         public OrchidMantis() : base(name: "OrchidMantis", type: Cardtype.none,
-            score: 2, color: CardBorder.red, View.Resources.mantis, Rarity.U2) { }
+            exchangeValue: 2, color: CardBorder.red, View.Resources.mantis, Rarity.U2) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card) { }
 

@@ -6,7 +6,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class OrchidMantis_ : OverlayCard
     {
         public OrchidMantis_() : base("OrchidMantis_", type: Cardtype.none,
-            score: 1, color: CardBorder.red, View.Resources.mantis_, Rarity.U) { }
+            exchangeValue: 1, color: CardBorder.red, View.Resources.mantis_, Rarity.U) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card) { }
 

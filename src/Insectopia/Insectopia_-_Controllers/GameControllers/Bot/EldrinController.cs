@@ -1,8 +1,6 @@
 using Insectopia;
 using Insectopia.Controller.Controllers.GameControllers.Local;
-using Insectopia.Controllers.Highlights;
 using Insectopia.Controllers.Options;
-using Insectopia.Model.Biotopes;
 using Insectopia.Model.Cards;
 using Insectopia.Model.Players;
 using Insectopia.View;

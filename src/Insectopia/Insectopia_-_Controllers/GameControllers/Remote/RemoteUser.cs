@@ -5,6 +5,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
 {
     enum Status
     {
+        findingRivalry,
         notInQueue,
         waitingForOpponentsDecklist
     };

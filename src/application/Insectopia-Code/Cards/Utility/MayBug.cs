@@ -1,5 +1,4 @@
 using Insectopia.Model.Cards;
-using Insectopia.Model.Log;
 using Insectopia.Model.Players;
 using Insectopia.Model.Zones;
 using Insectopia.View;
@@ -9,8 +8,8 @@ using Insectopia.View.Log;
 using Microsoft.Xna.Framework;
 using System;
 using System.Linq;
-using static Insectopia.Model.Game;
-using static Insectopia.View.Game1;
+using static Insectopia.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

@@ -8,9 +8,8 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using static Insectopia.View.Layout;
-using static Insectopia.Model.Game;
-using static Insectopia.View.Game1;
-using static Insectopia.View.PlayerArea;
+using static Insectopia.Game1;
+using static Insectopia.Game1;
 
 namespace Insectopia.View.Effects
 {

@@ -10,7 +10,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class Aphids : OverlayCard
     {
         public Aphids() : base("Aphids", type: Cardtype.none, 
-            score: 2, color: CardBorder.yellow, Resources.armyOfLice, Rarity.E) { }
+            exchangeValue: 2, color: CardBorder.yellow, Resources.armyOfLice, Rarity.E) { }
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {

@@ -6,7 +6,7 @@ namespace Insectopia.Model.Cards.OverlayCards
     internal class FlyAgarics_ : OverlayCard
     {
         public FlyAgarics_() : base("FlyAgarics_", type: Cardtype.mushroom, 
-                score: 2, color: CardBorder.green, View.Resources.flyAgarics_, Rarity.U) 
+                exchangeValue: 2, color: CardBorder.green, View.Resources.flyAgarics_, Rarity.U) 
         {
             keywords.Add(Keyword.SmallFlyAgaricsMove);
         }

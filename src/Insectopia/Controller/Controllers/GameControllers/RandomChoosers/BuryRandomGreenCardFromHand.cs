@@ -1,4 +1,5 @@
 using Insectopia.Controllers.Options;
+using Insectopia.Model.Cards;
 using Insectopia.Model.Players;
 using Insectopia.Model.Zones;
 using System.Collections.Generic;
@@ -19,8 +20,8 @@ namespace Insectopia.Controller.Controllers.GameControllers.RandomChoosers
             List<Option> options = new();
             for (int i = 0; i < player.HandSize(); i++)
             {
-                bool isGreen = player.GetHand().CardAt(i).GetCardBorder() == CardBorder.Green;
-                if (isGreen) options.Add(new Options.RandomlyBuryFromHandOption(player, i, amountToBury: 1, previousController));
+                bool isGreen = player.GetHand().CardAt(i).GetCardBorder() == CardBorder.green;
+                if (isGreen) options.Add(new Options.RandomlyBuryFromHandOption(player, i, totalToBury: 1, previousController));
             }
             return options;
         }

@@ -25,7 +25,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.RandomChoosers
             List<Option> options = new();
             for (int i = 0; i < player.HandSize(); i++)
             {
-                bool cardIsntBlocked = player.ListHandCards()[i].GetCardBorder() == CardBorder.Green;
+                bool cardIsntBlocked = player.ListHandCards()[i].GetCardBorder() == CardBorder.green;
                 if (cardIsntBlocked) options.Add(new SpikeyHeadOption(player, spikeyHead, i, alreadyDevoured, previousController));
             }
             return options;

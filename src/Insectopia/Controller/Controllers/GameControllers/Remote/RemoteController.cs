@@ -176,7 +176,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
 
     static class REST
     {
-        static string backendURL = "http://www.cardgame-backend.example/backend/";
+        static string backendURL = Environment.GetEnvironmentVariable("INSECTOPIA_BACKEND_URL") ?? "http://www.cardgame-backend.example/backend/";
 
         internal static void UpdateOwnAccountInBackend()
         {

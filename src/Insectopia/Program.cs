@@ -1,0 +1,2 @@
+using var game = new Insectopia.Game1();
+game.Run();
