@@ -380,6 +380,7 @@ namespace Insectopia
             Resources.nameAndRating = Content.Load<Texture2D>("Name&Rating Kopie");
             Resources.overlayEliminate = Content.Load<Texture2D>("OverlayEffect Kopie");
             Resources.winpointTaskbar = Content.Load<Texture2D>("WinpointTaskBar Kopie");
+            Resources.showLogButton = Content.Load<Texture2D>("showLogButton");
             Resources.diagonalArrows[View.Log.DiagonalDirection.NE] = Content.Load<Texture2D>("arrowUpRight");
             Resources.diagonalArrows[View.Log.DiagonalDirection.SE] = Content.Load<Texture2D>("arrowDownRight");
             Resources.diagonalArrows[View.Log.DiagonalDirection.SW] = Content.Load<Texture2D>("arrowDownLeft");

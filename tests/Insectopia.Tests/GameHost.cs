@@ -30,7 +30,7 @@ static class GameHost
         Directory.SetCurrentDirectory(AppContext.BaseDirectory);
         new Thread(() =>
         {
-            game = new Game1();
+            game = new Game1() { IsFixedTimeStep = false };
             game.RunOneFrame();
             StartRoom = CurrentRoom();
             foreach (Action action in work.GetConsumingEnumerable()) action();

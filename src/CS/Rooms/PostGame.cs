@@ -75,7 +75,7 @@ namespace Insectopia.View.Rooms
 
         private void TryDistributingCurrencyFor(Outcome outcome)
         {
-            GainCurrencyForAs(outcome, Home.userAccount);
+            if (Home.userAccount != null) GainCurrencyForAs(outcome, Home.userAccount);
             if (Game1.GetPlayer2() is RemoteUser) GainCurrencyForAs(OppositeOf(outcome), Battle.opponentAccount);
         }
 

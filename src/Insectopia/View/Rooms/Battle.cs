@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Input;
 using Insectopia.Controller.Controllers.GameControllers;
 using Insectopia.Model.Cards;
 using Insectopia.Model.Zones;
+using Insectopia.View.Log;
 using Insectopia.Model.Players;
 using Insectopia.View.Animations;
 using Insectopia.Controller.Controllers;
@@ -90,6 +91,8 @@ namespace Insectopia.View.Rooms {
             }
 
             DrawInWith(Resources.quitButton, Layout.quitButtonHitbox, spriteBatch);
+            DrawInWith(Resources.showLogButton, Layout.LogHitbox(), spriteBatch);
+            if (LeftMouseButtonIsHeldOverLogButton()) GameLog.DrawWith(spriteBatch);
             DrawCountdownWith(spriteBatch);
             TryDrawingZoomedCardWith(spriteBatch);
         }

@@ -87,6 +87,7 @@ class ChestOpening : Room
         {
             booster = chestQueue[0];
             chestQueue.RemoveAt(0);
+            goldReward = booster.Sum(card => card.GetExchangeValue());
         }
     }
 
