@@ -158,7 +158,7 @@ namespace Insectopia.View.Rooms
             }
         }
 
-        string DeckNameFromPath(string filePath) => filePath.Split('\\')[^1].Split('.')[0];
+        string DeckNameFromPath(string filePath) => filePath.Split('\\', '/')[^1].Split('.')[0];
 
     }
 }
