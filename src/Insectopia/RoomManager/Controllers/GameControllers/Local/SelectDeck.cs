@@ -81,7 +81,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Local
                         copyCount += decklist.cards[j].amount;
                     }
                 }
-                if (copyCount > 4)
+                if (copyCount > DeckSelector.MAX_COPIES)
                 {
                     return false;
                 }
