@@ -17,7 +17,7 @@ namespace Insectopia.View.Rooms
         static int FIRST_PAGE = 1;
         static int LAST_PAGE = 5;
         static int SEASONAL_REWARD = 0;
-        static List<int> boostersInChest = new List<int> { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1,
+        static List<int> boostersInChest = new List<int> { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0, 1, 1,
                                                                 2, 2, 2, 2, 2, 2, 2, 3, 3, 4, 6, 10, 12};
         static int currentPage = FIRST_PAGE;
         static bool[] alreadyEarned = new bool[27];
@@ -42,6 +42,7 @@ namespace Insectopia.View.Rooms
             DrawTextInColoredCenteredOnWith(slotOnCurrentPage[2].ToString(), Resources.giantfont, Color.White, Layout.slotCenter3, spriteBatch);
             DrawTextInColoredCenteredOnWith(Home.userAccount.progressPoints.ToString(), Resources.giantfont, Color.Black, Layout.currencyPosition, spriteBatch);
             DrawChests(spriteBatch);
+            DrawSeasonalReward(spriteBatch);
             DrawPadlocks(spriteBatch);
         }
         static public Card GetSeasonalRewardCard()
