@@ -1,0 +1,302 @@
+using System.Reflection;
+using Insectopia.Controller.Controllers.GameControllers;
+using Insectopia.Controller.Controllers.GameControllers.Local;
+using Insectopia.Controller.Controllers.GameControllers.Remote;
+using Insectopia.Controller.Controllers.GameControllers.Remote.DTOs;
+using Insectopia.Controller.Options;
+using Insectopia.Controllers.Options;
+using Insectopia.Model;
+using Insectopia.Model.Cards;
+using Insectopia.View;
+using Insectopia.View.Rooms;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace Insectopia.Tests;
+
+/// Log in, home, welcome chests, chest opening, shop, earn rewards and leaderboard against the backend stand-in.
+public class AccountTests
+{
+    const BindingFlags Statics = BindingFlags.NonPublic | BindingFlags.Static;
+
+    static List<Option> Options() => ((GameController)Game1.CurrentController()).ListOptions();
+
+    /// Performs the option a click on the centre of the hitbox selects, as GameController.TrySelectingOption does.
+    static void Click(Rectangle hitbox) => Options().FirstOrDefault(o => o.HitboxContains(hitbox.Center))?.Perform();
+
+    static void SetStatic<T>(string field, object value) => typeof(T).GetField(field, Statics).SetValue(null, value);
+
+    static T GetStatic<T>(Type type, string field) => (T)type.GetField(field, Statics).GetValue(null);
+
+    /// Title -> Login with LoginCredentials.json in the working directory (none for a null user) -> the login button.
+    static void LogInFromTitle(string user, string password)
+    {
+        try
+        {
+            if (user != null) File.WriteAllText("LoginCredentials.json", $"{{\"Username\":\"{user}\",\"Password\":\"{password}\"}}");
+            Game1.SetRoomTo(new Title());
+            Click(Layout.goToLogInButtonHitbox);
+            Assert.IsType<Login>(GameHost.CurrentRoom());
+            GameHost.Frame();
+            Click(Layout.loginButtonHitbox);
+        }
+        finally { File.Delete("LoginCredentials.json"); }
+    }
+
+    /// Logs in as the account of the stand-in without passing the login screen.
+    static Account UseAccount(string user)
+    {
+        Login.loginCredentials = new LoginCredentials { Username = user, Password = user + "1" };
+        return Home.userAccount = REST.GETaccount(user, user + "1");
+    }
+
+    static void ResetChests()
+    {
+        ChestOpening.GetChestQueue().Clear();
+        for (int i = 0; i < 3; i++) ChestOpening.SetIsRevealedFalse(i);
+        ChestOpening.possessionAmount = new List<int?>();
+        ChestOpening.isFirstCopy = new List<bool> { false, false, false };
+    }
+
+    static void ResetEarnRewards()
+    {
+        SetStatic<EarnRewardsRoom>("alreadyEarned", new bool[27]);
+        SetStatic<EarnRewardsRoom>("eligibleToEarn", new bool[27]);
+        SetStatic<EarnRewardsRoom>("currentPage", 1);
+    }
+
+    static void OpenAllCardSlots()
+    {
+        foreach (Rectangle slot in Layout.boosterPosition) Click(slot);
+    }
+
+    static int Copies(int collectorsNumber) =>
+        Home.userAccount.collection.Where(c => c.collectorsNumber == collectorsNumber).Sum(c => c.amount);
+
+    [Fact]
+    public void LoginButtonLeadsAKnownAccountHome()
+    {
+        GameHost.Run(() =>
+        {
+            LogInFromTitle("carol", "carol1");
+            Assert.IsType<Home>(GameHost.CurrentRoom());
+            Assert.IsType<HomeController>(Game1.CurrentController());
+            Assert.Equal(Game1.Serialize(REST.GETaccount("carol", "carol1")), Game1.Serialize(Home.userAccount));
+        });
+    }
+
+    [Theory]
+    [InlineData("carol", "carol2", "Password for carol is incorrect.")]
+    [InlineData("nobody", "carol1", "User nobody not found.")]
+    public void RefusedLoginStaysOnLoginWithItsPrompt(string user, string password, string prompt)
+    {
+        GameHost.Run(() =>
+        {
+            LogInFromTitle(user, password);
+            Assert.IsType<Login>(GameHost.CurrentRoom());
+            Assert.StartsWith(prompt, GetStatic<string>(typeof(Login), "prompt"));
+            GameHost.Frame();
+        });
+    }
+
+    [Theory]
+    [InlineData(null, 0)]
+    [InlineData("carol", 1)]
+    public void NoLoginButtonWithoutCredentialsOrWithAnotherVersionThanTheBackends(string user, int versionChange)
+    {
+        GameHost.Run(() =>
+        {
+            Game1.version += versionChange;
+            try { LogInFromTitle(user, user + "1"); }
+            finally { Game1.version -= versionChange; }
+            Assert.IsType<Login>(GameHost.CurrentRoom());
+            Assert.DoesNotContain(Options(), o => o is GoToMainMenu);
+            if (user == null) Assert.StartsWith("Create a user profile", GetStatic<string>(typeof(Login), "prompt"));
+            GameHost.Frame();
+        });
+    }
+
+    [Fact]
+    public void EmptyCollectionGoesFromHomeToWelcomeWhoseChestOpensTenBoosters()
+    {
+        GameHost.Run(() =>
+        {
+            REST.UpdateAccountInBackend(new Account { MMR = 1000, gold = 500, collection = new() }, "alice", "alice1");
+            ResetChests();
+            LogInFromTitle("alice", "alice1");
+            Assert.IsType<WelcomeScreen>(GameHost.CurrentRoom());
+            GameHost.Frame();
+            Click(Layout.presentButtonHitbox);
+            Assert.IsType<ChestOpening>(GameHost.CurrentRoom());
+            Assert.Equal(9, ChestOpening.GetChestQueue().Count);
+            GameHost.Frame();
+        });
+    }
+
+    [Fact]
+    public void OpenedChestsJoinTheCollectionAndAreSaved()
+    {
+        GameHost.Run(() =>
+        {
+            Account account = UseAccount("dave");
+            ResetChests();
+            Card owned = Collection.allCards[account.collection[0].collectorsNumber]();
+            Card unowned = Collection.allCards.Select(c => c()).First(c => Copies(Collection.IndexOf(c)) == 0);
+            int ownedBefore = Copies(Collection.IndexOf(owned));
+            ChestOpening.GetChestQueue().Add(new List<Card> { owned, unowned, unowned });
+            ChestOpening.GetChestQueue().Add(new List<Card> { owned, owned, owned });
+            Game1.SetRoomTo(new ChestOpening());
+            OpenAllCardSlots();
+            GameHost.Frame();
+            Click(Layout.nextChestButtonHitbox);
+            Assert.Equal(ownedBefore + 1, Copies(Collection.IndexOf(owned)));
+            Assert.Equal(2, Copies(Collection.IndexOf(unowned)));
+            Assert.Empty(ChestOpening.GetChestQueue());
+            OpenAllCardSlots();
+            GameHost.Frame();
+            Click(Layout.doneButtonHitbox);
+            Assert.IsType<EarnRewardsRoom>(GameHost.CurrentRoom());
+            Assert.Equal(ownedBefore + 4, Copies(Collection.IndexOf(owned)));
+            Assert.Equal(Game1.Serialize(Home.userAccount), Game1.Serialize(REST.GETaccount("dave", "dave1")));
+        });
+    }
+
+    [Fact]
+    public void HomeShowsTheAccountAndTheChestIndicatorOnceChestsAreUnlocked()
+    {
+        GameHost.Run(() =>
+        {
+            UseAccount("carol").progressPoints = 10;
+            ResetEarnRewards();
+            Game1.SetRoomTo(new Home());
+            Click(Layout.earnRewardsHitbox);
+            GameHost.Frame();
+            Click(Layout.doneButtonHitbox);
+            Assert.IsType<Home>(GameHost.CurrentRoom());
+            Assert.True(EarnRewardsRoom.UnopenedChestsAvailable());
+            GameHost.Frame();
+            Assert.IsType<Exit>(Options().First(o => o.HitboxContains(Layout.quitButtonHitbox.Center)));
+        });
+    }
+
+    [Theory]
+    [InlineData(1, 100, true)]
+    [InlineData(5, 500, true)]
+    [InlineData(1, 99, false)]
+    [InlineData(5, 499, false)]
+    public void ShopSellsChestsForTheirPriceOnly(int chests, int gold, bool sold)
+    {
+        GameHost.Run(() =>
+        {
+            UseAccount("erin").gold = gold;
+            REST.UpdateOwnAccountInBackend();
+            ResetChests();
+            Game1.SetRoomTo(new Home());
+            Click(Layout.shopHitbox);
+            Assert.IsType<ShopRoom>(GameHost.CurrentRoom());
+            GameHost.Frame();
+            Click(chests == 1 ? Layout.chestx1hitbox : Layout.chestx5hitbox);
+            Assert.Equal(sold ? 0 : gold, Home.userAccount.gold);
+            Assert.Equal(sold ? 0 : gold, REST.GETaccount("erin", "erin1").gold);
+            Assert.Equal(sold ? chests - 1 : 0, ChestOpening.GetChestQueue().Count);
+            Assert.Equal(sold ? typeof(ChestOpening) : typeof(ShopRoom), GameHost.CurrentRoom().GetType());
+        });
+    }
+
+    [Fact]
+    public void EarnedChestsAreCollectedOnceAndTheSeasonalRewardOnItsPage()
+    {
+        GameHost.Run(() =>
+        {
+            UseAccount("frank").progressPoints = 140;
+            ResetEarnRewards();
+            ResetChests();
+            Game1.SetRoomTo(new Home());
+            Click(Layout.earnRewardsHitbox);
+            GameHost.Frame();
+            Click(Layout.chestsHitbox1);
+            Assert.IsType<ChestOpening>(GameHost.CurrentRoom());
+            OpenAllCardSlots();
+            Click(Layout.doneButtonHitbox);
+            Assert.IsType<EarnRewardsRoom>(GameHost.CurrentRoom());
+            Click(Layout.chestsHitbox1);
+            Assert.IsType<EarnRewardsRoom>(GameHost.CurrentRoom());
+            for (int i = 0; i < 3; i++) Click(Layout.nextPageHitbox);
+            Assert.Equal(4, EarnRewardsRoom.GetCurrentPage());
+            GameHost.Frame();
+            int titanBeetles = Copies(Collection.IndexOf(EarnRewardsRoom.GetSeasonalRewardCard()));
+            Click(Layout.chestsHitbox3);
+            OpenAllCardSlots();
+            GameHost.Frame();
+            Click(Layout.doneButtonHitbox);
+            Assert.Equal(titanBeetles + 3, Copies(Collection.IndexOf(EarnRewardsRoom.GetSeasonalRewardCard())));
+            Click(Layout.previousPageHitbox);
+            Assert.Equal(3, EarnRewardsRoom.GetCurrentPage());
+            Click(Layout.doneButtonHitbox);
+            Assert.IsType<Home>(GameHost.CurrentRoom());
+        });
+    }
+
+    [Theory]
+    [InlineData(9, 0, false)]
+    [InlineData(10, 0, true)]
+    [InlineData(139, 11, false)]
+    [InlineData(140, 11, true)]
+    public void ChestsUnlockAtTheirProgressGoal(int progressPoints, int chest, bool unlocked)
+    {
+        GameHost.Run(() =>
+        {
+            Home.userAccount = new Account { progressPoints = progressPoints, collection = new() };
+            ResetEarnRewards();
+            ResetChests();
+            Game1.SetRoomTo(new EarnRewardsRoom());
+            for (int i = 0; i < chest / 3; i++) Click(Layout.nextPageHitbox);
+            GameHost.Frame();
+            Click(new[] { Layout.chestsHitbox1, Layout.chestsHitbox2, Layout.chestsHitbox3 }[chest % 3]);
+            Assert.Equal(unlocked, GameHost.CurrentRoom() is ChestOpening);
+            Assert.Equal(unlocked, EarnRewardsRoom.GetAlreadyEarned(chest));
+        });
+    }
+
+    [Fact]
+    public void LeaderboardSortsTheBackendsAccountsByMMRAndPages()
+    {
+        GameHost.Run(() =>
+        {
+            UseAccount("carol");
+            Game1.SetRoomTo(new Home());
+            Click(Layout.leaderboardHitbox);
+            Assert.IsType<Leaderboard>(GameHost.CurrentRoom());
+            var ratings = GetStatic<List<KeyValuePair<string, double>>>(typeof(Leaderboard), "userRatings");
+            Assert.Equal(REST.GET("leaderboard.php").Split(";").Length / 2, ratings.Count);
+            Assert.Equal(ratings.Select(r => r.Value).OrderByDescending(v => v), ratings.Select(r => r.Value));
+            Assert.DoesNotContain(Options(), o => o is PageUpOnLeaderboard);
+            Click(Layout.pageDownHitbox);
+            Click(Layout.pageDownHitbox);
+            GameHost.Frame();
+            Assert.DoesNotContain(Options(), o => o is PageDownOnLeaderboard);
+            Click(Layout.pageUpHitbox);
+            Click(Layout.pageUpHitbox);
+            Assert.DoesNotContain(Options(), o => o is PageUpOnLeaderboard);
+            Click(Layout.quitButtonHitbox);
+            Assert.IsType<Home>(GameHost.CurrentRoom());
+        });
+    }
+
+    [Theory]
+    [InlineData(5, 1)]
+    [InlineData(6, 2)]
+    [InlineData(11, 2)]
+    [InlineData(12, 3)]
+    public void LeaderboardNeedsAPageForEachSixNamesAfterTheFirstFive(int accounts, int pages)
+    {
+        GameHost.Run(() =>
+        {
+            SetStatic<Leaderboard>("userRatings", Enumerable.Range(0, accounts).Select(i => KeyValuePair.Create("u" + i, 1000.0 - i)).ToList());
+            SetStatic<Leaderboard>("currentPage", 0);
+            int shown = 1;
+            for (; Leaderboard.CanPageDown(); shown++) Leaderboard.PageDown();
+            Assert.Equal(pages, shown);
+        });
+    }
+}
