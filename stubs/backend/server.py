@@ -33,7 +33,8 @@ missing/malformed parameter -> 400, which the real client never triggers):
                                      "1;2;3" (semicolon-separated ints, empty for none) or a Moves
                                      JSON {"moves":[1,2,3]}. Answers the number of stored moves.
   getmove.php?role=R&matchID=M    -> Moves JSON {"moves":[...]} of role R in match M ({"moves":[]} if none)
-  delete.php?matchID=M            -> deletes all data (decklists, moves) of match M: "1" if any, else "0"
+  delete.php?matchID=M            -> both players call it when their game is over: the second call deletes
+                                     all data (decklists, moves) of match M: "1" if there is any, else "0"
 
 Start:  python3 server.py [--host 127.0.0.1] [--port 8080] [--data accounts.json] [--state FILE] [-q]
         (or env INSECTOPIA_BACKEND_HOST / _PORT / _DATA / _STATE). With --state, accounts are
@@ -149,8 +150,16 @@ def handle(name, p):
     if name == "getmove.php":
         moves = state["matches"].get(num(p, "matchID"), {"moves": {}})["moves"].get(arg(p, "role"), [])
         return dumps({"moves": moves})
-    if name == "delete.php":
-        return "1" if state["matches"].pop(num(p, "matchID"), None) is not None else "0"
+    if name == "delete.php":  # both players ask at the end of their game; the data goes with the second ask
+        mid = num(p, "matchID")
+        if mid not in state["matches"]:
+            return "0"
+        done = match(mid).setdefault("done", 0) + 1
+        if done < 2:
+            match(mid)["done"] = done
+        else:
+            del state["matches"][mid]
+        return "1"
     return None
 
 

@@ -21,14 +21,17 @@ public class BattleTests
                 && controller is not RandomChooser && controller is not PostGameController)
             {
                 List<Option> options = controller.ListOptions();
-                Option pick = options.FirstOrDefault(o => o is DragCard) ?? options.FirstOrDefault(o => o is PlayOption)
-                    ?? options.FirstOrDefault(o => o is PassTurn)
-                    ?? options.FirstOrDefault(o => o is not (ConsiderConcedingOption or NextTipp or PreviousTipp or WhiffRelease or PlayOnIllegalZone));
+                Option pick = Pick(options);
                 if (pick != null) controller.PerformOutOf(options.IndexOf(pick), options);
             }
         }
         Assert.True(done(), "the battle did not get there");
     }
+
+    internal static Option Pick(List<Option> options) =>
+        options.FirstOrDefault(o => o is DragCard) ?? options.FirstOrDefault(o => o is PlayOption)
+        ?? options.FirstOrDefault(o => o is PassTurn)
+        ?? options.FirstOrDefault(o => o is not (ConsiderConcedingOption or NextTipp or PreviousTipp or WhiffRelease or PlayOnIllegalZone));
 
     [Fact]
     public void DemoBattleAgainstTheAIIsPlayedToThePostGameScreenAndBackToTheTitle()

@@ -34,7 +34,6 @@ namespace Insectopia.View.Rooms
 
         internal override void OnEnter()
         {
-            RemoteController.listener?.Suspend();
             CalculatePlayerScores();
             Outcome outcome = DetermineOutcome();
             TryDistributingCurrencyFor(outcome);
@@ -44,7 +43,11 @@ namespace Insectopia.View.Rooms
                 yourMMRchange = (ratingChange > 0 ? "MMR: +" : "MMR: -")
                     + Math.Abs((int)(Home.userAccount.MMR + ratingChange) - (int)Home.userAccount.MMR);
             }
-            if (outcome == Outcome.loss) Game1.Player1WillStart();
+            if (outcome == Outcome.loss)
+            {
+                if (Game1.GetPlayer2() is RemoteUser) DeleteMatchDataAndUpdateYourAccountAfterAgainst(outcome, Battle.opponentAccount);
+                Game1.Player1WillStart();
+            }
             else
             {
                 Resources.youWin.Play();

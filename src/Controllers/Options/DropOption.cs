@@ -23,7 +23,7 @@ internal abstract class DropOption : Option
     internal override void Perform()
     {
         Player toBeRestoredTo = previousController.GetPlayer();
-        Game1.SetControllerTo(previousController);
+        toBeRestoredTo.GainControlVia(previousController);
 
         Drop();
         // disable selecting the cards on both biotopes

@@ -46,7 +46,7 @@ namespace Insectopia.View.Rooms {
         internal override void Update() {
             if (!AdminOptions.infiniteTime)
             {
-                if (TimeRemainingInCurrentTurn() <= 0 && Game1.OpponentOf(activePlayer) is RemoteUser)
+                if (TimeRemainingInCurrentTurn() <= 0 && Game1.GetPlayer2() is RemoteUser)
                 {
                     ActivePlayerLoses();
                     return;

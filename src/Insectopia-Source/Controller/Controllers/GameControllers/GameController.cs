@@ -66,7 +66,7 @@ namespace Insectopia.Controller.Controllers.GameControllers
 
         internal void PerformOutOf(int index, List<Option> options)
         {
-            if (Game1.GetPlayer2() is RemoteUser && player is not RemoteUser)
+            if (Game1.IsInBattle() && Game1.GetPlayer2() is RemoteUser && player is not RemoteUser)
             {
                 sentMoves.Add(index);
                 REST.GET("sendmove.php", "role=" + role + "&matchID=" + RNG.RandomSeed() + "&moves=" + string.Join(";", sentMoves));

@@ -72,6 +72,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
         private void Host()
         {
             role = HOST;
+            RNG.SetRandomSeedTo(RNG.RandomSeed()); // restart the random numbers from the seed, as the client does.
             Game1.Player1WillStart();
             UploadPvpDataAs(HOST);
         }
@@ -90,7 +91,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
 
             StartOfPvpData dto = new StartOfPvpData();
             dto.opponentsCredentials = Login.loginCredentials;
-            dto.decklistIndicesShuffled = Game1.GetPlayer1().Decklist();
+            dto.decklistIndicesShuffled = shuffledDeck.ConvertAll(Collection.IndexOf);
 
             string serialized = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Game1.Serialize(dto)));
             REST.GETint("submitDecklist.php", "filename="+ remoteFileName +"&decklist=" + serialized);

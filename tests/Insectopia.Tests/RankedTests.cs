@@ -1,0 +1,145 @@
+using Insectopia.Controller.Controllers.GameControllers;
+using Insectopia.Controller.Controllers.GameControllers.Local;
+using Insectopia.Controller.Controllers.GameControllers.Remote;
+using Insectopia.Controller.Controllers.GameControllers.Remote.DTOs;
+using Insectopia.Controller.Options;
+using Insectopia.Controllers.Options;
+using Insectopia.Model;
+using Insectopia.Model.Players;
+using Insectopia.View.Rooms;
+using Xunit;
+
+namespace Insectopia.Tests;
+
+/// The local game plays against a second player whose side the test takes over the stand-in, as its game would:
+/// queueing, uploading its StartOfPvpData and appending its chosen option indices for getmove.php.
+public class RankedTests
+{
+    static void LogIn(string name)
+    {
+        Login.loginCredentials = new LoginCredentials { Username = name, Password = name + "1" };
+        Home.userAccount = REST.GETaccount(name, name + "1");
+    }
+
+    static void SubmitDecklistAs(string role, int matchID, string name)
+    {
+        var data = new StartOfPvpData
+        {
+            opponentsCredentials = new LoginCredentials { Username = name, Password = name + "1" },
+            decklistIndicesShuffled = Collection.StarterDeckBugs().ToCardList().ConvertAll(Collection.IndexOf)
+        };
+        string base64 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Game1.Serialize(data)));
+        REST.GET("submitDecklist.php", "filename=" + role + matchID + "&decklist=" + base64);
+    }
+
+    static void Queue()
+    {
+        Game1.SetRoomTo(new Matchmaking(Collection.StarterDeckBugs().ToCardList()));
+        GameHost.Frame();
+    }
+
+    [Fact]
+    public void RankedMatchIsPlayedThroughTheStandInToThePostGameScreen()
+    {
+        GameHost.Run(() =>
+        {
+            LogIn("ivan");
+            double ivanMMR = Home.userAccount.MMR, heidiMMR = REST.GETaccount("heidi", "heidi1").MMR;
+            Queue();
+            Assert.Equal(QueueingController.HOST, GameController.role);
+            int queueSeed = RNG.RandomSeed();
+            Assert.Equal(queueSeed, REST.GETint("queue.php", "randomSeed=7"));
+            SubmitDecklistAs(QueueingController.CLIENT, queueSeed, "heidi");
+            for (int i = 0; i < 200 && GameHost.CurrentRoom() is not Battle; i++) GameHost.Frame();
+            Assert.IsType<RemoteUser>(Game1.GetPlayer2());
+            int matchID = RNG.RandomSeed();
+
+            // Both play a card and pass; on its second turn the opponent concedes.
+            var opponentsMoves = new List<int>();
+            int opponentsTurns = 0;
+            for (int frame = 0; frame < 5000 && GameHost.CurrentRoom() is Battle; frame++)
+            {
+                GameHost.Frame();
+                if (GameHost.CurrentRoom() is not Battle) break;
+                var controller = (GameController)Game1.CurrentController();
+                if (controller is RemoteController remote && RemoteController.movesListPointer == opponentsMoves.Count)
+                {
+                    List<Option> options = remote.ListOptions();
+                    Option pick = (opponentsTurns > 0 ? options.FirstOrDefault(o => o is TryClickingButton or ConsiderConcedingOption or ConcedeOption) : null)
+                        ?? BattleTests.Pick(options);
+                    if (pick is PassTurn) opponentsTurns++;
+                    opponentsMoves.Add(options.IndexOf(pick));
+                    REST.GET("sendmove.php", "role=client&matchID=" + matchID + "&moves=" + string.Join(";", opponentsMoves));
+                }
+                else if (controller is not RemoteController && controller.GetPlayer() == Game1.GetPlayer1())
+                {
+                    List<Option> options = controller.ListOptions();
+                    controller.PerformOutOf(options.IndexOf(BattleTests.Pick(options)), options);
+                }
+            }
+            Assert.IsType<PostGame>(GameHost.CurrentRoom());
+            Assert.True(opponentsTurns > 0 && GameController.sentMoves.Count > 0);
+
+            Assert.Equal(Game1.Serialize(new Moves(GameController.sentMoves)), REST.GET("getmove.php", "role=host&matchID=" + matchID));
+            double ivanAfter = REST.GETaccount("ivan", "ivan1").MMR, heidiAfter = REST.GETaccount("heidi", "heidi1").MMR;
+            Assert.True(ivanAfter > ivanMMR);
+            Assert.Equal(ivanAfter - ivanMMR, heidiMMR - heidiAfter, 6);
+            REST.GET("delete.php", "matchID=" + matchID);
+            Assert.Equal("{\"moves\":[]}", REST.GET("getmove.php", "role=host&matchID=" + matchID));
+
+            ((GameController)Game1.CurrentController()).ListOptions().OfType<GoToMainMenu>().Single().Perform();
+            Assert.IsType<Home>(GameHost.CurrentRoom());
+        });
+    }
+
+    [Fact]
+    public void FirstInTheQueueHostsTheSecondJoinsAsClientAndLeavingFreesTheQueue()
+    {
+        GameHost.Run(() =>
+        {
+            LogIn("judy");
+            Assert.Equal("11", REST.GET("queue.php", "randomSeed=11"));
+            Queue();
+            Assert.Equal(QueueingController.CLIENT, GameController.role);
+            Assert.Equal(11, RNG.RandomSeed());
+            Assert.Contains("decklistIndicesShuffled", REST.GET("loadDeck.php", "filename=client11"));
+
+            Queue();
+            Assert.Equal(QueueingController.HOST, GameController.role);
+            ((GameController)Game1.CurrentController()).ListOptions().OfType<LeaveQueue>().Single().Perform();
+            Assert.IsType<Home>(GameHost.CurrentRoom());
+            Assert.Equal("13", REST.GET("queue.php", "randomSeed=13"));
+            REST.GET("leaveQueue.php", "matchID=13");
+        });
+    }
+
+    [Theory]
+    [InlineData(1, 1.0, 2)]
+    [InlineData(2, 0.0, 1)]
+    [InlineData(0, 0.5, 2)]
+    public void RankedOutcomeChangesRatingAndProgressPoints(int winner, double score, int progressPointsGained)
+    {
+        GameHost.Run(() =>
+        {
+            LogIn("olivia");
+            (double mmr, int progressPoints) = (Home.userAccount.MMR, Home.userAccount.progressPoints);
+            Account opponent = REST.GETaccount("peggy", "peggy1");
+            Battle.opponentAccount = opponent;
+            (Battle.opponentUsername, Battle.opponentPassword) = ("peggy", "peggy1");
+            Game1.ResetGameVsRemoteWith(Collection.StarterDeckBugs().ToCardList(), new List<int> { 0, 1, 2 });
+            foreach (Player player in Game1.AllPlayers())
+                for (int i = 0; i < 2; i++) player.GetBiotope().Add(Collection.allCards[0]());
+            double expectedChange = 32 * (score - 1 / (1 + Math.Pow(10, (opponent.MMR - mmr) / 400)));
+            double opponentsMMR = opponent.MMR;
+
+            var postGame = new PostGame();
+            if (winner > 0) postGame.PredetermineThatTheWinnerIs(winner == 1 ? Game1.GetPlayer1() : Game1.GetPlayer2());
+            Game1.SetRoomTo(postGame);
+
+            Account after = REST.GETaccount("olivia", "olivia1");
+            Assert.Equal(mmr + expectedChange, after.MMR, 6);
+            Assert.Equal(progressPoints + progressPointsGained, after.progressPoints);
+            Assert.Equal(winner == 1 ? opponentsMMR - expectedChange : opponentsMMR, REST.GETaccount("peggy", "peggy1").MMR, 6);
+        });
+    }
+}
