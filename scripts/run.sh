@@ -5,7 +5,7 @@ set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 port="${INSECTOPIA_BACKEND_PORT:-8080}"
 export PATH="$root/scripts:$PATH" INSECTOPIA_BACKEND_URL="http://127.0.0.1:$port/"
-[ -n "${DISPLAY:-}" ] || export ALSOFT_DRIVERS=null
+[ -e /dev/snd ] || export ALSOFT_DRIVERS=null  # no sound card: OpenAL plays to nothing
 if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
   python3 "$root/stubs/backend/server.py" --port "$port" -q &
   trap 'kill $!' EXIT
