@@ -142,7 +142,7 @@ public class AccountTests
             ResetChests();
             Card owned = Collection.allCards[account.collection[0].collectorsNumber]();
             Card unowned = Collection.allCards.Select(c => c()).First(c => Copies(Collection.IndexOf(c)) == 0);
-            int ownedBefore = Copies(Collection.IndexOf(owned));
+            int ownedBefore = Copies(Collection.IndexOf(owned)), goldBefore = account.gold;
             ChestOpening.GetChestQueue().Add(new List<Card> { owned, unowned, unowned });
             ChestOpening.GetChestQueue().Add(new List<Card> { owned, owned, owned });
             Game1.SetRoomTo(new ChestOpening());
@@ -157,6 +157,7 @@ public class AccountTests
             Click(Layout.doneButtonHitbox);
             Assert.IsType<EarnRewardsRoom>(GameHost.CurrentRoom());
             Assert.Equal(ownedBefore + 4, Copies(Collection.IndexOf(owned)));
+            Assert.Equal(goldBefore + 4 * owned.GetExchangeValue() + 2 * unowned.GetExchangeValue(), Home.userAccount.gold);
             Assert.Equal(Game1.Serialize(Home.userAccount), Game1.Serialize(REST.GETaccount("dave", "dave1")));
         });
     }
