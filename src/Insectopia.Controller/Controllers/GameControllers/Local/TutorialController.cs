@@ -103,7 +103,7 @@ class TutorialDropController : DropController
                 }
                 break;
             case TutorialLesson.beingRestricted:
-                if(draggingCard is VenusFlyTrap){
+                if(draggingCard is VenusFlyTrap_){
                     options.Add(new OverlayOption(Layout.GetOnBoardHitboxFor(player.GetBiotope().GetTopCardAt(3)), 
                                                   previousController,
                                                   player,

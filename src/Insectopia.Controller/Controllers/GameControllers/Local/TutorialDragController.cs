@@ -242,7 +242,7 @@ class TutorialDragController : DragController
             case TutorialLesson.beingRestricted:
                 switch(handCardCount){
                     case 6:
-                        return handCard is VenusFlyTrap;
+                        return handCard is VenusFlyTrap_;
                     case 5:
                         return handCard is RedPoppy;
                     case 4:
