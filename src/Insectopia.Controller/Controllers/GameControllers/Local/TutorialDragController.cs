@@ -166,6 +166,20 @@ class TutorialDragController : DragController
         return options;
     }
     
+    internal override void OnLeftPress()
+    {
+        if(!Layout.quitButtonHitbox.Contains(Cursor())){
+            TrySelectingOption();
+        }
+    }
+    
+    internal override void OnLeftRelease()
+    {
+        if(Layout.quitButtonHitbox.Contains(Cursor())){
+            TrySelectingOption();
+        }
+    }
+    
     internal void NextLesson()
     {
         currentLesson += 1;
