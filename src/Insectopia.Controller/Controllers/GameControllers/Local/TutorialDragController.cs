@@ -166,6 +166,20 @@ class TutorialDragController : DragController
         return options;
     }
     
+    internal override void OnLeftPress()
+    {
+        if(!Layout.quitButtonHitbox.Contains(Cursor())){
+            TrySelectingOption();
+        }
+    }
+    
+    internal override void OnLeftRelease()
+    {
+        if(Layout.quitButtonHitbox.Contains(Cursor())){
+            TrySelectingOption();
+        }
+    }
+    
     internal void NextLesson()
     {
         currentLesson += 1;
@@ -242,7 +256,7 @@ class TutorialDragController : DragController
             case TutorialLesson.beingRestricted:
                 switch(handCardCount){
                     case 6:
-                        return handCard is VenusFlyTrap;
+                        return handCard is VenusFlyTrap_;
                     case 5:
                         return handCard is RedPoppy;
                     case 4:
