@@ -63,10 +63,11 @@ public class TutorialTests
     static Option AskedMove() => Controller().ListOptions().First(o => o is not GoToTitle and not PlayOnIllegalZone);
 
     [Fact]
-    public void TutorialIsPlayedFromTheTitleThroughEveryLessonToYouWin()
+    public void TutorialIsPlayedFromTheTitleThroughEveryLessonToTheEnd()
     {
         GameHost.Run(() =>
         {
+            (Login.loginCredentials, Home.userAccount) = (null, null);
             StartTutorialFromTheTitle();
             Assert.IsType<Battle>(GameHost.CurrentRoom());
             Assert.IsType<TutorialUser>(Game1.GetPlayer1());
@@ -91,6 +92,10 @@ public class TutorialTests
             Assert.IsType<PassTurn>(end);
             Assert.Equal(Layout.nextLessonButtonHitbox, end.HitboxForDrawing());
             Assert.Equal(0, Game1.GetPlayer1().DeckCount());
+            Perform(end);
+            Assert.IsType<PostGame>(GameHost.CurrentRoom());
+            Controller().ListOptions().OfType<GoToTitle>().Single().Perform();
+            Assert.IsType<Title>(GameHost.CurrentRoom());
         });
     }
 
