@@ -499,7 +499,9 @@ namespace Insectopia
 
         internal static void ResetGameVsRemoteWith(List<Card> userDeckShuffled, List<int> opponentsDeckIndicesShuffled)
         {
+            int matchID = RNG.RandomSeed();
             ResetGlobals();
+            RNG.SetRandomSeedTo(matchID); // the match keeps the id agreed in the queue, and both games its random numbers
             ResetPlayersVsRemote(userDeckShuffled, opponentsDeckIndicesShuffled);
         }
 

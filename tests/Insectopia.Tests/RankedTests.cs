@@ -7,6 +7,7 @@ using Insectopia.Controllers.Options;
 using Insectopia.Model;
 using Insectopia.Model.Players;
 using Insectopia.View.Rooms;
+using System.Reflection;
 using Xunit;
 
 namespace Insectopia.Tests;
@@ -38,72 +39,84 @@ public class RankedTests
         GameHost.Frame();
     }
 
+    static string ShownProgressPointGain(PostGame postGame) =>
+        (string)typeof(PostGame).GetField("progressPointGain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(postGame);
+
+    /// Plays match matchID to the post-game screen: the opponent plays a card and passes, and concedes on its second turn.
+    static void PlayToThePostGameScreenAgainst(string opponentsRole, int matchID)
+    {
+        Account ivanBefore = REST.GETaccount("ivan", "ivan1");
+        double heidiMMR = REST.GETaccount("heidi", "heidi1").MMR;
+        for (int i = 0; i < 200 && GameHost.CurrentRoom() is not Battle; i++) GameHost.Frame();
+        Assert.IsType<RemoteUser>(Game1.GetPlayer2());
+        var opponentsMoves = new List<int>();
+        int opponentsTurns = 0;
+        for (int frame = 0; frame < 5000 && GameHost.CurrentRoom() is Battle; frame++)
+        {
+            GameHost.Frame();
+            if (GameHost.CurrentRoom() is not Battle) break;
+            var controller = (GameController)Game1.CurrentController();
+            if (controller is RemoteController remote && RemoteController.movesListPointer == opponentsMoves.Count)
+            {
+                List<Option> options = remote.ListOptions();
+                Option pick = (opponentsTurns > 0 ? options.FirstOrDefault(o => o is TryClickingButton or ConsiderConcedingOption or ConcedeOption) : null)
+                    ?? BattleTests.Pick(options);
+                if (pick is PassTurn) opponentsTurns++;
+                opponentsMoves.Add(options.IndexOf(pick));
+                REST.GET("sendmove.php", "role=" + opponentsRole + "&matchID=" + matchID + "&moves=" + string.Join(";", opponentsMoves));
+            }
+            else if (controller is not RemoteController && controller.GetPlayer() == Game1.GetPlayer1())
+            {
+                List<Option> options = controller.ListOptions();
+                controller.PerformOutOf(options.IndexOf(BattleTests.Pick(options)), options);
+            }
+        }
+        var postGame = Assert.IsType<PostGame>(GameHost.CurrentRoom());
+        Assert.True(opponentsTurns > 0 && GameController.sentMoves.Count > 0);
+        Assert.Equal(Game1.Serialize(new Moves(GameController.sentMoves)), REST.GET("getmove.php", "role=" + GameController.role + "&matchID=" + matchID));
+
+        Account ivanAfter = REST.GETaccount("ivan", "ivan1");
+        Assert.Equal("+" + (ivanAfter.progressPoints - ivanBefore.progressPoints), ShownProgressPointGain(postGame));
+        Assert.True(ivanAfter.MMR > ivanBefore.MMR);
+        Assert.Equal(ivanAfter.MMR - ivanBefore.MMR, heidiMMR - REST.GETaccount("heidi", "heidi1").MMR, 6);
+
+        REST.GET("delete.php", "matchID=" + matchID); // the opponent's game is over too: nothing of the match is left
+        Assert.Equal("", REST.GET("loadDeck.php", "filename=host" + matchID) + REST.GET("loadDeck.php", "filename=client" + matchID));
+        Assert.Equal("{\"moves\":[]}", REST.GET("getmove.php", "role=" + GameController.role + "&matchID=" + matchID));
+
+        ((GameController)Game1.CurrentController()).ListOptions().OfType<GoToMainMenu>().Single().Perform();
+        Assert.IsType<Home>(GameHost.CurrentRoom());
+    }
+
     [Fact]
-    public void RankedMatchIsPlayedThroughTheStandInToThePostGameScreen()
+    public void TwoRankedMatchesInARowArePlayedThroughTheStandInToThePostGameScreen()
     {
         GameHost.Run(() =>
         {
             LogIn("ivan");
-            double ivanMMR = Home.userAccount.MMR, heidiMMR = REST.GETaccount("heidi", "heidi1").MMR;
             Queue();
             Assert.Equal(QueueingController.HOST, GameController.role);
-            int queueSeed = RNG.RandomSeed();
-            Assert.Equal(queueSeed, REST.GETint("queue.php", "randomSeed=7"));
-            SubmitDecklistAs(QueueingController.CLIENT, queueSeed, "heidi");
-            for (int i = 0; i < 200 && GameHost.CurrentRoom() is not Battle; i++) GameHost.Frame();
-            Assert.IsType<RemoteUser>(Game1.GetPlayer2());
             int matchID = RNG.RandomSeed();
+            REST.GET("queue.php", "randomSeed=7"); // the opponent's game queues, and joins
+            SubmitDecklistAs(QueueingController.CLIENT, matchID, "heidi");
+            PlayToThePostGameScreenAgainst(QueueingController.CLIENT, matchID);
 
-            // Both play a card and pass; on its second turn the opponent concedes.
-            var opponentsMoves = new List<int>();
-            int opponentsTurns = 0;
-            for (int frame = 0; frame < 5000 && GameHost.CurrentRoom() is Battle; frame++)
-            {
-                GameHost.Frame();
-                if (GameHost.CurrentRoom() is not Battle) break;
-                var controller = (GameController)Game1.CurrentController();
-                if (controller is RemoteController remote && RemoteController.movesListPointer == opponentsMoves.Count)
-                {
-                    List<Option> options = remote.ListOptions();
-                    Option pick = (opponentsTurns > 0 ? options.FirstOrDefault(o => o is TryClickingButton or ConsiderConcedingOption or ConcedeOption) : null)
-                        ?? BattleTests.Pick(options);
-                    if (pick is PassTurn) opponentsTurns++;
-                    opponentsMoves.Add(options.IndexOf(pick));
-                    REST.GET("sendmove.php", "role=client&matchID=" + matchID + "&moves=" + string.Join(";", opponentsMoves));
-                }
-                else if (controller is not RemoteController && controller.GetPlayer() == Game1.GetPlayer1())
-                {
-                    List<Option> options = controller.ListOptions();
-                    controller.PerformOutOf(options.IndexOf(BattleTests.Pick(options)), options);
-                }
-            }
-            Assert.IsType<PostGame>(GameHost.CurrentRoom());
-            Assert.True(opponentsTurns > 0 && GameController.sentMoves.Count > 0);
-
-            Assert.Equal(Game1.Serialize(new Moves(GameController.sentMoves)), REST.GET("getmove.php", "role=host&matchID=" + matchID));
-            double ivanAfter = REST.GETaccount("ivan", "ivan1").MMR, heidiAfter = REST.GETaccount("heidi", "heidi1").MMR;
-            Assert.True(ivanAfter > ivanMMR);
-            Assert.Equal(ivanAfter - ivanMMR, heidiMMR - heidiAfter, 6);
-            REST.GET("delete.php", "matchID=" + matchID);
-            Assert.Equal("{\"moves\":[]}", REST.GET("getmove.php", "role=host&matchID=" + matchID));
-
-            ((GameController)Game1.CurrentController()).ListOptions().OfType<GoToMainMenu>().Single().Perform();
-            Assert.IsType<Home>(GameHost.CurrentRoom());
+            // The opponent's game played the same match, so it holds the same seed; it queues first this time.
+            int opponentsSeed = RNG.RandomSeed();
+            REST.GET("queue.php", "randomSeed=" + opponentsSeed);
+            SubmitDecklistAs(QueueingController.HOST, opponentsSeed, "heidi");
+            Queue();
+            Assert.Equal(QueueingController.CLIENT, GameController.role);
+            PlayToThePostGameScreenAgainst(QueueingController.HOST, opponentsSeed);
         });
     }
 
     [Fact]
-    public void FirstInTheQueueHostsTheSecondJoinsAsClientAndLeavingFreesTheQueue()
+    public void LeavingTheQueueFreesIt()
     {
         GameHost.Run(() =>
         {
             LogIn("judy");
-            Assert.Equal("11", REST.GET("queue.php", "randomSeed=11"));
-            Queue();
-            Assert.Equal(QueueingController.CLIENT, GameController.role);
-            Assert.Equal(11, RNG.RandomSeed());
-            Assert.Contains("decklistIndicesShuffled", REST.GET("loadDeck.php", "filename=client11"));
-
             Queue();
             Assert.Equal(QueueingController.HOST, GameController.role);
             ((GameController)Game1.CurrentController()).ListOptions().OfType<LeaveQueue>().Single().Perform();
@@ -135,6 +148,7 @@ public class RankedTests
             var postGame = new PostGame();
             if (winner > 0) postGame.PredetermineThatTheWinnerIs(winner == 1 ? Game1.GetPlayer1() : Game1.GetPlayer2());
             Game1.SetRoomTo(postGame);
+            Assert.Equal("+" + progressPointsGained, ShownProgressPointGain(postGame));
 
             Account after = REST.GETaccount("olivia", "olivia1");
             Assert.Equal(mmr + expectedChange, after.MMR, 6);

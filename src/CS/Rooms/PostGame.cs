@@ -91,7 +91,7 @@ namespace Insectopia.View.Rooms
         {
             int gain = CurrencyEarnedFor(outcome);
             account.progressPoints += gain;
-            progressPointGain = "+" + gain.ToString();
+            if (account == Home.userAccount) progressPointGain = "+" + gain.ToString();
             REST.UpdateOwnAccountInBackend();
         }
 

@@ -56,6 +56,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
         private void JoinQueue()
         {
             status = Status.waitingForOpponentsDecklist;
+            RNG.SetRandomSeedTo(new Random().Next()); // a seed of its own: two games that just played each other hold the same one
             int randomSeed = RNG.RandomSeed();
             int matchID = REST.GETint("queue.php","randomSeed="+randomSeed.ToString());
 
@@ -72,7 +73,6 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
         private void Host()
         {
             role = HOST;
-            RNG.SetRandomSeedTo(RNG.RandomSeed()); // restart the random numbers from the seed, as the client does.
             Game1.Player1WillStart();
             UploadPvpDataAs(HOST);
         }
