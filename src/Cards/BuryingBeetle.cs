@@ -5,7 +5,6 @@ using Insectopia.View.Effects;
 using Insectopia.View.Log;
 using Microsoft.Xna.Framework.Graphics;
 using static Insectopia.Game1;
-using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

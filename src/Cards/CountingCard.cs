@@ -3,7 +3,6 @@ using Insectopia.Model.Players;
 using Insectopia.Model.Zones;
 using System;
 using static Insectopia.Game1;
-using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

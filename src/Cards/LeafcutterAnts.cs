@@ -3,7 +3,6 @@ using Insectopia.Model.Players;
 using Insectopia.View;
 using Insectopia.View.Effects;
 using static Insectopia.Game1;
-using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

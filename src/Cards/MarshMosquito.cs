@@ -6,7 +6,6 @@ using Insectopia.View;
 using Insectopia.View.Effects;
 using Microsoft.Xna.Framework.Graphics;
 using static Insectopia.Game1;
-using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

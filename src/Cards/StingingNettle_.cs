@@ -3,7 +3,6 @@ using Insectopia.Model.Players;
 using Insectopia.View.Effects;
 using Insectopia.View;
 using static Insectopia.Game1;
-using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {

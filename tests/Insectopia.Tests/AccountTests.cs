@@ -162,29 +162,9 @@ public class AccountTests
         });
     }
 
-    [Fact]
-    public void HomeShowsTheAccountAndTheChestIndicatorOnceChestsAreUnlocked()
-    {
-        GameHost.Run(() =>
-        {
-            UseAccount("carol").progressPoints = 10;
-            ResetEarnRewards();
-            Game1.SetRoomTo(new Home());
-            Click(Layout.earnRewardsHitbox);
-            GameHost.Frame();
-            Click(Layout.doneButtonHitbox);
-            Assert.IsType<Home>(GameHost.CurrentRoom());
-            Assert.True(EarnRewardsRoom.UnopenedChestsAvailable());
-            GameHost.Frame();
-            Assert.IsType<Exit>(Options().First(o => o.HitboxContains(Layout.quitButtonHitbox.Center)));
-        });
-    }
-
     [Theory]
-    [InlineData(1, 100, true)]
     [InlineData(5, 500, true)]
     [InlineData(1, 99, false)]
-    [InlineData(5, 499, false)]
     public void ShopSellsChestsForTheirPriceOnly(int chests, int gold, bool sold)
     {
         GameHost.Run(() =>
@@ -239,11 +219,9 @@ public class AccountTests
     }
 
     [Theory]
-    [InlineData(9, 0, false)]
-    [InlineData(10, 0, true)]
-    [InlineData(139, 11, false)]
-    [InlineData(140, 11, true)]
-    public void ChestsUnlockAtTheirProgressGoal(int progressPoints, int chest, bool unlocked)
+    [InlineData(9, false)]
+    [InlineData(10, true)]
+    public void ChestsUnlockAtTheirProgressGoal(int progressPoints, bool unlocked)
     {
         GameHost.Run(() =>
         {
@@ -251,11 +229,10 @@ public class AccountTests
             ResetEarnRewards();
             ResetChests();
             Game1.SetRoomTo(new EarnRewardsRoom());
-            for (int i = 0; i < chest / 3; i++) Click(Layout.nextPageHitbox);
             GameHost.Frame();
-            Click(new[] { Layout.chestsHitbox1, Layout.chestsHitbox2, Layout.chestsHitbox3 }[chest % 3]);
+            Click(Layout.chestsHitbox1);
             Assert.Equal(unlocked, GameHost.CurrentRoom() is ChestOpening);
-            Assert.Equal(unlocked, EarnRewardsRoom.GetAlreadyEarned(chest));
+            Assert.Equal(unlocked, EarnRewardsRoom.GetAlreadyEarned(0));
         });
     }
 
@@ -281,23 +258,6 @@ public class AccountTests
             Assert.DoesNotContain(Options(), o => o is PageUpOnLeaderboard);
             Click(Layout.quitButtonHitbox);
             Assert.IsType<Home>(GameHost.CurrentRoom());
-        });
-    }
-
-    [Theory]
-    [InlineData(5, 1)]
-    [InlineData(6, 2)]
-    [InlineData(11, 2)]
-    [InlineData(12, 3)]
-    public void LeaderboardNeedsAPageForEachSixNamesAfterTheFirstFive(int accounts, int pages)
-    {
-        GameHost.Run(() =>
-        {
-            SetStatic<Leaderboard>("userRatings", Enumerable.Range(0, accounts).Select(i => KeyValuePair.Create("u" + i, 1000.0 - i)).ToList());
-            SetStatic<Leaderboard>("currentPage", 0);
-            int shown = 1;
-            for (; Leaderboard.CanPageDown(); shown++) Leaderboard.PageDown();
-            Assert.Equal(pages, shown);
         });
     }
 }

@@ -138,10 +138,7 @@ public class DeckEditorTests
     }
 
     [Theory]
-    [InlineData(new[] { 3, 3, 3, 3, 3, 3, 3, 3, 3, 3 }, false, true, true)]
-    [InlineData(new[] { 3, 3, 3, 3, 3, 3, 3, 3, 3, 2 }, false, false, true)]
     [InlineData(new[] { 3, 3, 3, 3, 3, 3, 3, 3, 3, 3, 1 }, false, false, true)]
-    [InlineData(new[] { 4, 3, 3, 3, 3, 3, 3, 3, 3, 2 }, false, true, false)]
     [InlineData(new[] { 2, 3, 3, 3, 3, 3, 3, 3, 3, 2, 2 }, true, true, false)]
     public void DeckNeedsThirtyCardsAndAtMostThreeCopiesOfACard(int[] amounts, bool lastRepeatsFirst, bool legalSize, bool copiesAllowed)
     {

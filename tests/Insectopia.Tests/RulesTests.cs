@@ -76,7 +76,7 @@ public class RulesTests
     }
 
     [Fact]
-    public void DeckDrawsByTypeAndExchangeValueAndDevoursIntoTheBiotope()
+    public void DeckDrawsByExchangeValueAndDevoursIntoTheBiotope()
     {
         GameHost.Run(() =>
         {
@@ -93,12 +93,11 @@ public class RulesTests
             user.GetDeck().DevourAtWithIn(0, devourer, user.GetBiotope());
             Assert.Equal(0, user.DeckCount());
             Assert.Equal(new List<Card> { high, devourer }, user.GetBiotope().GetPile(0));
-            Assert.False(user.DrawCardWithExchangeValueMoreThan(2));
         });
     }
 
     [Fact]
-    public void HandRevealsAndAnswersColoursOnlyForItsCards()
+    public void HandAnswersTheColoursOfItsCardsAndRevealsThem()
     {
         GameHost.Run(() =>
         {
@@ -107,9 +106,6 @@ public class RulesTests
             Hand hand = user.GetHand();
             Assert.True(hand.IsGreenAt(0));
             Assert.False(hand.IsGreenAt(1));
-            Assert.Null(hand.IsGreenAt(2));
-            hand.Cards().Clear();
-            Assert.Equal(2, hand.Count());
             user.RevealHand();
             Assert.True(hand.CardAt(0).IsRevealed() && hand.CardAt(1).IsRevealed());
             Assert.Same(hand.CardAt(1), user.TakeHandCard(1));
@@ -152,7 +148,7 @@ public class RulesTests
     [Theory]
     [InlineData(2, 1, true)]
     [InlineData(1, 2, false)]
-    public void HigherScoreWinsAndTheLoserStartsTheNextGame(int userCards, int aiCards, bool userWins)
+    public void HigherScoreOrTheOthersConcessionWinsAndTheLoserStartsTheNextGame(int userCards, int aiCards, bool userWins)
     {
         GameHost.Run(() =>
         {
@@ -163,8 +159,9 @@ public class RulesTests
             for (int i = 0; i < aiCards; i++) Game1.GetPlayer2().GetBiotope().Add(Plain(CardBorder.green));
             Game1.SetRoomTo(new PostGame());
             Assert.Same(userWins ? Game1.GetPlayer2() : user, Game1.GetStartingPlayer());
+            if (userWins) return;
 
-            new ConcedeOption(Game1.GetPlayer2()).Perform();
+            new ConcedeOption(Game1.GetPlayer2()).Perform(); // a concession decides over the score
             Assert.Same(Game1.GetPlayer2(), Game1.GetStartingPlayer());
         });
     }

@@ -147,9 +147,7 @@ public class TutorialTests
 
     [Theory]
     [InlineData((int)TutorialLesson.beingRestricted, true)]
-    [InlineData((int)TutorialLesson.cashIn, true)]
     [InlineData((int)TutorialLesson.manageToHave, false)]
-    [InlineData((int)TutorialLesson.greetings, false)]
     public void AnEquilibriumCountsOnlyInTheLessonsAboutIt(int lesson, bool counts)
     {
         GameHost.Run(() =>

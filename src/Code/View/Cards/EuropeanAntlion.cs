@@ -20,7 +20,7 @@ namespace Insectopia.Model.Cards
 
             foreach (Player x_player in players)
             {
-                BuryRandomGreenCardFromHand controller = new BuryRandomGreenCardFromHand(x_player, (Controller.Controllers.GameControllers.GameController)Game1.CurrentController());
+                BuryRandomGreenCardFromHand controller = new BuryRandomGreenCardFromHand(x_player, (GameController)Game1.CurrentController());
 
                 if (controller.ListOptions().Count > 0)
                 {

@@ -14,7 +14,7 @@ namespace Insectopia.Model.Cards
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {
-            DevourRandomHandCard controller = new DevourRandomHandCard(recipient, card, (Controller.Controllers.GameControllers.GameController)Game1.CurrentController());
+            DevourRandomHandCard controller = new DevourRandomHandCard(recipient, card, (GameController)Game1.CurrentController());
 
             if (controller.ListOptions().Count > 0)
             {

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using System;
 using System.Collections.Generic;
 using static Insectopia.Game1;
-using static Insectopia.Game1;
 
 namespace Insectopia.View.Animations
 {

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using static Insectopia.View.Layout;
 using static Insectopia.Game1;
-using static Insectopia.Game1;
 namespace Insectopia.View.Effects
 {
     class DrawEffect : CardGameEffect

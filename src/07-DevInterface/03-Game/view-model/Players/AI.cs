@@ -37,7 +37,7 @@ namespace Insectopia.Model.Players
 
         internal override void ChooseCardForAfricanMosquito (CardBorder overlayedColor)
         {
-            List<Option> options = new MosquitoController (this, (Controller.Controllers.GameControllers.GameController)Game1.CurrentController(), overlayedColor).ListOptions ();
+            List<Option> options = new MosquitoController (this, (GameController)Game1.CurrentController(), overlayedColor).ListOptions ();
             if (options.Count > 0)
                 RNG.RandomFrom (options).Perform ();
         }

@@ -97,7 +97,6 @@ namespace Insectopia.Controller.Controllers.GameControllers
                     List<Card> pile = player.GetBiotope().GetPile(i);
                     if (Layout.GetBiotopeCardHitbox(player, i, pile.Count - 1).Contains(Cursor()))
                     {
-                        spriteBatch.Draw(Resources.pixel, Layout.screen, Color.Black * 0.5f);
                         foreach (Card card in pile)
                             spriteBatch.Draw(card.GetSprite(), Layout.GetPileViewHitboxForIn(card, pile), Color.White);
                         return;

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework;
 using System;
 using System.Linq;
 using static Insectopia.Game1;
-using static Insectopia.Game1;
 
 namespace Insectopia.Cards
 {
