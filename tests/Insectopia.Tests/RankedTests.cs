@@ -127,10 +127,10 @@ public class RankedTests
     }
 
     [Theory]
-    [InlineData(1, 1.0, 2)]
-    [InlineData(2, 0.0, 1)]
-    [InlineData(0, 0.5, 2)]
-    public void RankedOutcomeChangesRatingAndProgressPoints(int winner, double score, int progressPointsGained)
+    [InlineData(1, 1.0, 2, 3, 2)]
+    [InlineData(2, 0.0, 1, 3, 0)]
+    [InlineData(0, 0.5, 2, 2, 0)]
+    public void RankedOutcomeChangesRatingAndProgressPoints(int winner, double score, int progressPointsGained, int opponentsCards, int opponentsProgressPointsGained)
     {
         GameHost.Run(() =>
         {
@@ -140,10 +140,10 @@ public class RankedTests
             Battle.opponentAccount = opponent;
             (Battle.opponentUsername, Battle.opponentPassword) = ("peggy", "peggy1");
             Game1.ResetGameVsRemoteWith(Collection.StarterDeckBugs().ToCardList(), new List<int> { 0, 1, 2 });
-            foreach (Player player in Game1.AllPlayers())
-                for (int i = 0; i < 2; i++) player.GetBiotope().Add(Collection.allCards[0]());
+            for (int i = 0; i < 2; i++) Game1.GetPlayer1().GetBiotope().Add(Collection.allCards[0]());
+            for (int i = 0; i < opponentsCards; i++) Game1.GetPlayer2().GetBiotope().Add(Collection.allCards[0]());
             double expectedChange = 32 * (score - 1 / (1 + Math.Pow(10, (opponent.MMR - mmr) / 400)));
-            double opponentsMMR = opponent.MMR;
+            (double opponentsMMR, int opponentsProgressPoints) = (opponent.MMR, opponent.progressPoints);
 
             var postGame = new PostGame();
             if (winner > 0) postGame.PredetermineThatTheWinnerIs(winner == 1 ? Game1.GetPlayer1() : Game1.GetPlayer2());
@@ -153,7 +153,9 @@ public class RankedTests
             Account after = REST.GETaccount("olivia", "olivia1");
             Assert.Equal(mmr + expectedChange, after.MMR, 6);
             Assert.Equal(progressPoints + progressPointsGained, after.progressPoints);
-            Assert.Equal(winner == 1 ? opponentsMMR - expectedChange : opponentsMMR, REST.GETaccount("peggy", "peggy1").MMR, 6);
+            Account opponentAfter = REST.GETaccount("peggy", "peggy1"); // the winner's game updates both accounts
+            Assert.Equal(winner == 1 ? opponentsMMR - expectedChange : opponentsMMR, opponentAfter.MMR, 6);
+            Assert.Equal(opponentsProgressPoints + opponentsProgressPointsGained, opponentAfter.progressPoints);
         });
     }
 }

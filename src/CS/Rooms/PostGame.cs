@@ -89,15 +89,15 @@ namespace Insectopia.View.Rooms
 
         private void GainCurrencyForAs(Outcome outcome, Account account)
         {
-            int gain = CurrencyEarnedFor(outcome);
+            int gain = CurrencyEarnedFor(outcome, account == Home.userAccount ? yourScore : opponentsScore);
             account.progressPoints += gain;
             if (account == Home.userAccount) progressPointGain = "+" + gain.ToString();
             REST.UpdateOwnAccountInBackend();
         }
 
-        private int CurrencyEarnedFor(Outcome outcome)
+        private int CurrencyEarnedFor(Outcome outcome, int score)
         {
-            double gain = yourScore * CurrencyMultiplierFor(outcome);
+            double gain = score * CurrencyMultiplierFor(outcome);
             return RoundUp(gain);
         }
 
