@@ -11,6 +11,7 @@ using Insectopia.View;
 using Insectopia.View.Rooms;
 using Microsoft.Xna.Framework;
 using Xunit;
+using static Insectopia.Tests.GameHost;
 
 namespace Insectopia.Tests;
 
@@ -18,11 +19,6 @@ namespace Insectopia.Tests;
 public class AccountTests
 {
     const BindingFlags Statics = BindingFlags.NonPublic | BindingFlags.Static;
-
-    static List<Option> Options() => ((GameController)Game1.CurrentController()).ListOptions();
-
-    /// Performs the option a click on the centre of the hitbox selects, as GameController.TrySelectingOption does.
-    static void Click(Rectangle hitbox) => Options().FirstOrDefault(o => o.HitboxContains(hitbox.Center))?.Perform();
 
     static void SetStatic<T>(string field, object value) => typeof(T).GetField(field, Statics).SetValue(null, value);
 
@@ -41,13 +37,6 @@ public class AccountTests
             Click(Layout.loginButtonHitbox);
         }
         finally { File.Delete("LoginCredentials.json"); }
-    }
-
-    /// Logs in as the account of the stand-in without passing the login screen.
-    static Account UseAccount(string user)
-    {
-        Login.loginCredentials = new LoginCredentials { Username = user, Password = user + "1" };
-        return Home.userAccount = REST.GETaccount(user, user + "1");
     }
 
     static void ResetChests()

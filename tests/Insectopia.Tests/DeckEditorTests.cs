@@ -12,6 +12,7 @@ using Insectopia.View;
 using Insectopia.View.Rooms;
 using Microsoft.Xna.Framework;
 using Xunit;
+using static Insectopia.Tests.GameHost;
 
 namespace Insectopia.Tests;
 
@@ -57,11 +58,6 @@ public class DeckEditorTests
 
     static List<CollectionItem> OneOfEachCard() =>
         Enumerable.Range(0, Collection.allCards.Count).Select(n => new CollectionItem(n, 1)).ToList();
-
-    static List<Option> Options() => ((GameController)Game1.CurrentController()).ListOptions();
-
-    /// Performs the option a click on the centre of the hitbox selects, as GameController.TrySelectingOption does.
-    static void Click(Rectangle hitbox) => Options().FirstOrDefault(o => o.HitboxContains(hitbox.Center))?.Perform();
 
     static Rectangle DeckIcon(string name)
     {

@@ -1,7 +1,12 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Reflection;
+using Insectopia.Controller.Controllers.GameControllers;
+using Insectopia.Controller.Controllers.GameControllers.Remote;
+using Insectopia.Controller.Controllers.GameControllers.Remote.DTOs;
+using Insectopia.Controllers.Options;
 using Insectopia.View.Rooms;
+using Microsoft.Xna.Framework;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -49,6 +54,18 @@ static class GameHost
 
     /// One Update and Draw of the game, as a frame of the running program.
     internal static void Frame() => game.RunOneFrame();
+
+    internal static List<Option> Options() => ((GameController)Game1.CurrentController()).ListOptions();
+
+    /// Performs the option a click on the centre of the hitbox selects, as GameController.TrySelectingOption does.
+    internal static void Click(Rectangle hitbox) => Options().FirstOrDefault(o => o.HitboxContains(hitbox.Center))?.Perform();
+
+    /// Logs in as the account of the stand-in without passing the login screen.
+    internal static Account UseAccount(string user)
+    {
+        Login.loginCredentials = new LoginCredentials { Username = user, Password = user + "1" };
+        return Home.userAccount = REST.GETaccount(user, user + "1");
+    }
 
     internal static Room CurrentRoom() =>
         (Room)typeof(Game1).GetField("room", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);

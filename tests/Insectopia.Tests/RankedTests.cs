@@ -16,12 +16,6 @@ namespace Insectopia.Tests;
 /// queueing, uploading its StartOfPvpData and appending its chosen option indices for getmove.php.
 public class RankedTests
 {
-    static void LogIn(string name)
-    {
-        Login.loginCredentials = new LoginCredentials { Username = name, Password = name + "1" };
-        Home.userAccount = REST.GETaccount(name, name + "1");
-    }
-
     static void SubmitDecklistAs(string role, int matchID, string name)
     {
         var data = new StartOfPvpData
@@ -84,7 +78,7 @@ public class RankedTests
         Assert.Equal("", REST.GET("loadDeck.php", "filename=host" + matchID) + REST.GET("loadDeck.php", "filename=client" + matchID));
         Assert.Equal("{\"moves\":[]}", REST.GET("getmove.php", "role=" + GameController.role + "&matchID=" + matchID));
 
-        ((GameController)Game1.CurrentController()).ListOptions().OfType<GoToMainMenu>().Single().Perform();
+        GameHost.Options().OfType<GoToMainMenu>().Single().Perform();
         Assert.IsType<Home>(GameHost.CurrentRoom());
     }
 
@@ -93,7 +87,7 @@ public class RankedTests
     {
         GameHost.Run(() =>
         {
-            LogIn("ivan");
+            GameHost.UseAccount("ivan");
             Queue();
             Assert.Equal(QueueingController.HOST, GameController.role);
             int matchID = RNG.RandomSeed();
@@ -116,10 +110,10 @@ public class RankedTests
     {
         GameHost.Run(() =>
         {
-            LogIn("judy");
+            GameHost.UseAccount("judy");
             Queue();
             Assert.Equal(QueueingController.HOST, GameController.role);
-            ((GameController)Game1.CurrentController()).ListOptions().OfType<LeaveQueue>().Single().Perform();
+            GameHost.Options().OfType<LeaveQueue>().Single().Perform();
             Assert.IsType<Home>(GameHost.CurrentRoom());
             Assert.Equal("13", REST.GET("queue.php", "randomSeed=13"));
             REST.GET("leaveQueue.php", "matchID=13");
@@ -134,7 +128,7 @@ public class RankedTests
     {
         GameHost.Run(() =>
         {
-            LogIn("olivia");
+            GameHost.UseAccount("olivia");
             (double mmr, int progressPoints) = (Home.userAccount.MMR, Home.userAccount.progressPoints);
             Account opponent = REST.GETaccount("peggy", "peggy1");
             Battle.opponentAccount = opponent;
