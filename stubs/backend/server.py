@@ -5,7 +5,7 @@ It answers the HTTP GET calls the game's client code makes through the static
 class REST (RemoteController.cs): GET backendURL + "<name>.php?" + parameters.
 Set backendURL to e.g. "http://127.0.0.1:8080/" to use it. Only the last path
 segment is looked at, so a prefix such as /backend/ works too. Query values are
-percent-decoded but '+' is kept (the client sends base64 and JSON unencoded).
+form-decoded as a PHP server does ('+' is a space, %XX a byte).
 All state lives in memory; accounts are seeded from a JSON data file
 ({"version": N, "accounts": {name: {"password": ..., "account": Account}}}).
 
@@ -43,7 +43,7 @@ Start:  python3 server.py [--host 127.0.0.1] [--port 8080] [--data accounts.json
 """
 import argparse, base64, json, os, re, threading
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import unquote
+from urllib.parse import unquote, unquote_plus
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 lock = threading.Lock()
@@ -179,7 +179,7 @@ class Handler(BaseHTTPRequestHandler):
         params = {}
         for part in query.split("&") if query else []:
             key, _, value = part.partition("=")
-            params[unquote(key)] = unquote(value)  # unquote keeps '+' (base64)
+            params[unquote_plus(key)] = unquote_plus(value)
         try:
             with lock:
                 body = handle(unquote(path.rsplit("/", 1)[-1]), params)

@@ -67,11 +67,37 @@ public class AccountTests
     {
         GameHost.Run(() =>
         {
-            LogInFromTitle("carol", "carol1");
+            LogInFromTitle("quinn", "q&1+ #%"); // characters that the query must encode
             Assert.IsType<Home>(GameHost.CurrentRoom());
             Assert.IsType<HomeController>(Game1.CurrentController());
-            Assert.Equal(Game1.Serialize(REST.GETaccount("carol", "carol1")), Game1.Serialize(Home.userAccount));
+            Home.userAccount.gold++;
+            REST.UpdateOwnAccountInBackend();
+            Assert.Equal(Game1.Serialize(REST.GETaccount("quinn", "q&1+ #%")), Game1.Serialize(Home.userAccount));
         });
+    }
+
+    [Fact]
+    public void RequestsWaitForABackendThatIsNotUpYet()
+    {
+        FieldInfo backendURL = typeof(REST).GetField("backendURL", Statics);
+        string url = "http://127.0.0.1:" + FreePort() + "/";
+        backendURL.SetValue(null, url);
+        try
+        {
+            var backend = Task.Run(() =>
+            {
+                Thread.Sleep(10000); // the backend is down for a while
+                using var listener = new System.Net.HttpListener();
+                listener.Prefixes.Add(url);
+                listener.Start();
+                var context = listener.GetContext();
+                context.Response.OutputStream.Write("5"u8);
+                context.Response.Close();
+            });
+            Assert.Equal(5, REST.GETint("version.php", "version=5"));
+            backend.Wait();
+        }
+        finally { backendURL.SetValue(null, Backend); }
     }
 
     [Theory]
@@ -210,6 +236,7 @@ public class AccountTests
     [Theory]
     [InlineData(9, false)]
     [InlineData(10, true)]
+    [InlineData(6000, true)] // past the last goal, which has no chest
     public void ChestsUnlockAtTheirProgressGoal(int progressPoints, bool unlocked)
     {
         GameHost.Run(() =>

@@ -77,7 +77,7 @@ static class GameHost
         return dir.FullName;
     }
 
-    static int FreePort()
+    internal static int FreePort()
     {
         var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
         listener.Start();

@@ -16,15 +16,17 @@ namespace Insectopia.Tests;
 /// queueing, uploading its StartOfPvpData and appending its chosen option indices for getmove.php.
 public class RankedTests
 {
+    const int SHUFFLE_SEED = 1;
+
     static void SubmitDecklistAs(string role, int matchID, string name)
     {
         var data = new StartOfPvpData
         {
-            opponentsCredentials = new LoginCredentials { Username = name, Password = name + "1" },
+            opponentsCredentials = new LoginCredentials { Username = name },
             decklistIndicesShuffled = Collection.StarterDeckBugs().ToCardList().ConvertAll(Collection.IndexOf)
         };
         string base64 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Game1.Serialize(data)));
-        REST.GET("submitDecklist.php", "filename=" + role + matchID + "&decklist=" + base64);
+        REST.GET("submitDecklist.php", "filename=" + role + matchID + "&decklist=" + Uri.EscapeDataString(base64));
     }
 
     static void Queue()
@@ -43,6 +45,7 @@ public class RankedTests
         double heidiMMR = REST.GETaccount("heidi", "heidi1").MMR;
         for (int i = 0; i < 200 && GameHost.CurrentRoom() is not Battle; i++) GameHost.Frame();
         Assert.IsType<RemoteUser>(Game1.GetPlayer2());
+        Assert.Equal(heidiMMR, Battle.opponentAccount.MMR);
         var opponentsMoves = new List<int>();
         int opponentsTurns = 0;
         for (int frame = 0; frame < 5000 && GameHost.CurrentRoom() is Battle; frame++)
@@ -72,7 +75,7 @@ public class RankedTests
         Account ivanAfter = REST.GETaccount("ivan", "ivan1");
         Assert.Equal("+" + (ivanAfter.progressPoints - ivanBefore.progressPoints), ShownProgressPointGain(postGame));
         Assert.True(ivanAfter.MMR > ivanBefore.MMR);
-        Assert.Equal(ivanAfter.MMR - ivanBefore.MMR, heidiMMR - REST.GETaccount("heidi", "heidi1").MMR, 6);
+        Assert.Equal(heidiMMR, REST.GETaccount("heidi", "heidi1").MMR); // heidi's account is stored by heidi's own game
 
         REST.GET("delete.php", "matchID=" + matchID); // the opponent's game is over too: nothing of the match is left
         Assert.Equal("", REST.GET("loadDeck.php", "filename=host" + matchID) + REST.GET("loadDeck.php", "filename=client" + matchID));
@@ -91,6 +94,9 @@ public class RankedTests
             Queue();
             Assert.Equal(QueueingController.HOST, GameController.role);
             int matchID = RNG.RandomSeed();
+            string uploaded = REST.GET("loadDeck.php", "filename=" + QueueingController.HOST + matchID);
+            Assert.Contains("\"ivan\"", uploaded);
+            Assert.DoesNotContain("ivan1", uploaded); // the opponent's game gets the name, not the password
             REST.GET("queue.php", "randomSeed=7"); // the opponent's game queues, and joins
             SubmitDecklistAs(QueueingController.CLIENT, matchID, "heidi");
             PlayToThePostGameScreenAgainst(QueueingController.CLIENT, matchID);
@@ -102,6 +108,30 @@ public class RankedTests
             Queue();
             Assert.Equal(QueueingController.CLIENT, GameController.role);
             PlayToThePostGameScreenAgainst(QueueingController.HOST, opponentsSeed);
+        });
+    }
+
+    [Fact]
+    public void AShuffledDeckReachesTheOtherGameOnceItIsUploaded()
+    {
+        GameHost.Run(() =>
+        {
+            RNG.SetRandomSeedTo(SHUFFLE_SEED);
+            Game1.ResetGameVsRemoteWith(Collection.StarterDeckBugs().ToCardList(), new List<int> { 0, 1, 2 });
+            Player user = Game1.GetPlayer1(), opponent = Game1.GetPlayer2();
+            user.ShuffleDeck();
+            string upload = REST.GET("loadDeck.php", "filename=" + SHUFFLE_SEED);
+            Assert.Equal(user.Decklist(), Game1.DeserializeFrom<StartOfPvpData>(upload).decklistIndicesShuffled);
+
+            for (int i = 0; i < 2; i++) REST.GET("delete.php", "matchID=" + SHUFFLE_SEED);
+            var othersUpload = Task.Run(() =>
+            {
+                Thread.Sleep(10000); // the other game uploads a while later
+                REST.GET("submitDecklist.php", "filename=" + SHUFFLE_SEED + "&decklist=" + Uri.EscapeDataString(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(upload))));
+            });
+            opponent.ShuffleDeck();
+            othersUpload.Wait();
+            Assert.Equal(user.Decklist(), opponent.Decklist());
         });
     }
 
@@ -121,10 +151,10 @@ public class RankedTests
     }
 
     [Theory]
-    [InlineData(1, 1.0, 2, 3, 2)]
-    [InlineData(2, 0.0, 1, 3, 0)]
-    [InlineData(0, 0.5, 2, 2, 0)]
-    public void RankedOutcomeChangesRatingAndProgressPoints(int winner, double score, int progressPointsGained, int opponentsCards, int opponentsProgressPointsGained)
+    [InlineData(1, 1.0, 2, 3)]
+    [InlineData(2, 0.0, 1, 3)]
+    [InlineData(0, 0.5, 2, 2)]
+    public void RankedOutcomeChangesRatingAndProgressPoints(int winner, double score, int progressPointsGained, int opponentsCards)
     {
         GameHost.Run(() =>
         {
@@ -132,7 +162,7 @@ public class RankedTests
             (double mmr, int progressPoints) = (Home.userAccount.MMR, Home.userAccount.progressPoints);
             Account opponent = REST.GETaccount("peggy", "peggy1");
             Battle.opponentAccount = opponent;
-            (Battle.opponentUsername, Battle.opponentPassword) = ("peggy", "peggy1");
+            (Battle.opponentUsername, Battle.opponentPassword) = ("peggy", "peggy1"); // even where the game holds it
             Game1.ResetGameVsRemoteWith(Collection.StarterDeckBugs().ToCardList(), new List<int> { 0, 1, 2 });
             for (int i = 0; i < 2; i++) Game1.GetPlayer1().GetBiotope().Add(Collection.allCards[0]());
             for (int i = 0; i < opponentsCards; i++) Game1.GetPlayer2().GetBiotope().Add(Collection.allCards[0]());
@@ -147,9 +177,8 @@ public class RankedTests
             Account after = REST.GETaccount("olivia", "olivia1");
             Assert.Equal(mmr + expectedChange, after.MMR, 6);
             Assert.Equal(progressPoints + progressPointsGained, after.progressPoints);
-            Account opponentAfter = REST.GETaccount("peggy", "peggy1"); // the winner's game updates both accounts
-            Assert.Equal(winner == 1 ? opponentsMMR - expectedChange : opponentsMMR, opponentAfter.MMR, 6);
-            Assert.Equal(opponentsProgressPoints + opponentsProgressPointsGained, opponentAfter.progressPoints);
+            Account opponentAfter = REST.GETaccount("peggy", "peggy1"); // each game stores its own account only
+            Assert.Equal((opponentsMMR, opponentsProgressPoints), (opponentAfter.MMR, opponentAfter.progressPoints));
         });
     }
 }

@@ -52,6 +52,31 @@ public class RulesTests
     }
 
     [Fact]
+    public void ARestrictionSetAtTheEndOfATurnHoldsForTheNextTurn()
+    {
+        GameHost.Run(() =>
+        {
+            Player user = NewGame();
+            Card conifer = new Conifer();
+            Game1.GetPlayer2().GetBiotope().Add(conifer);
+            user.OnEndTurn();
+            Assert.Same(conifer, user.GetPlayRestriction()?.Source());
+            Assert.False(user.CanPlayIntoBiotopeOf(user));
+        });
+    }
+
+    [Fact]
+    public void PickerelWeedDrawsACardInBothPrints()
+    {
+        GameHost.Run(() =>
+        {
+            Player user = NewGame(Plain(CardBorder.red), Plain(CardBorder.red));
+            foreach (Card weed in new Card[] { new PickerelWeed(), new PickerelWeed_() }) weed.OnPlayByOnAs(user, user, weed);
+            Assert.Equal(2, user.GetHand().Count());
+        });
+    }
+
+    [Fact]
     public void DeckDrawsFromTheTopAndBuriesAtTheBottom()
     {
         GameHost.Run(() =>

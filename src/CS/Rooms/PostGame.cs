@@ -118,8 +118,7 @@ namespace Insectopia.View.Rooms
         private void DeleteMatchDataAndUpdateBothAccountsAfterAgainst(Outcome outcome, Account opponentsAccount)
         {
             double RCop = DeleteMatchDataAndUpdateYourAccountAfterAgainst(outcome, opponentsAccount);
-            opponentsAccount.MMR -= RCop;
-            REST.UpdateAccountInBackend(opponentsAccount, Battle.opponentUsername, Battle.opponentPassword);
+            opponentsAccount.MMR -= RCop; // the opponent's own game stores its account: its password stays with it
         }
 
         private double DeleteMatchDataAndUpdateYourAccountAfterAgainst(Outcome outcome, Account opponentsAccount)

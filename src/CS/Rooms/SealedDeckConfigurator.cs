@@ -31,6 +31,7 @@ internal class SealedDeckConfigurator : Room
     {
         SetControllerTo(new SealedDeckConfiguratorController());
         pool = RandomPool();
+        sealedHitBoxList.Clear();
         sealedHitBoxList.AddRange(Layout.commons);
         sealedHitBoxList.AddRange(Layout.uncommons);
         sealedHitBoxList.AddRange(Layout.epics);

@@ -45,7 +45,7 @@ namespace Insectopia.Model
         {
             for (int index = 0; index < list.Count; index++)
             {
-                int randomIndex = D (list.Count) - 1;
+                int randomIndex = index + D (list.Count - index) - 1;
                 (list [randomIndex], list [index]) =
                     (list [index], list [randomIndex]);
             }

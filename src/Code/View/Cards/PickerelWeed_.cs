@@ -14,6 +14,7 @@ namespace Insectopia.Model.Cards
             {
                 CardGameEffect.Add(new VisualCardEffect(card, Resources.drawIcon));
             }
+            recipient.Draw(1);
         }
     }
 }

@@ -93,7 +93,7 @@ namespace Insectopia.View.Rooms
         }
         private void UnlockAffordableChests()
         {
-            for (int i = 0; i < slotGoals.Count; i++)
+            for (int i = 0; i < eligibleToEarn.Length; i++) // the last goal has no chest
             {
                 if (Home.userAccount.progressPoints >= slotGoals[i])
                 {

@@ -24,7 +24,7 @@ namespace Insectopia.View.Rooms
             if (loginCredentials != null)
             {
                 DrawTextInCenteredOnWith(loginCredentials.Username, Resources.bigfont, Layout.usernameBoxCenter, spriteBatch);
-                DrawTextInCenteredOnWith(loginCredentials.Password, Resources.bigfont, Layout.passwordBoxCenter, spriteBatch);
+                DrawTextInCenteredOnWith(new string('*', loginCredentials.Password?.Length ?? 0), Resources.bigfont, Layout.passwordBoxCenter, spriteBatch);
             }
             DrawPromptWith(spriteBatch);
         }

@@ -136,7 +136,9 @@ namespace Insectopia.View.Rooms {
             {
                 opponentUsername = opponentCredentials.Username;
                 opponentPassword = opponentCredentials.Password;
-                opponentAccount = REST.GETaccount(opponentUsername, opponentPassword);
+                string[] entries = REST.GET("leaderboard.php").Split(";"); // the opponent's password is not ours to log in with
+                int index = Array.IndexOf(entries, opponentUsername);
+                opponentAccount = index >= 0 && index + 1 < entries.Length ? Game1.DeserializeFrom<Account>(entries[index + 1]) : null;
             }
         }
 
@@ -311,7 +313,7 @@ namespace Insectopia.View.Rooms {
 
             messageLocation = new Vector2(Layout.opponentsNameAndMMR.Center.X, Layout.opponentsNameAndMMR.Bottom - 20);
             message = BOT_NAME;
-            if (opponentCredentials != null)
+            if (opponentCredentials != null && opponentAccount != null)
             {
                 message = opponentCredentials.Username + "(" + ((int)opponentAccount.MMR).ToString() + " MMR)";
             }

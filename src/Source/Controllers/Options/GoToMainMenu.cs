@@ -15,7 +15,7 @@ namespace Insectopia.Controller.Options
             String username = View.Rooms.Login.loginCredentials.Username;
             String password = View.Rooms.Login.loginCredentials.Password;
             // Login
-            String result = Controllers.GameControllers.Remote.REST.GET("login.php", "username=" + username + "&password=" + password);
+            String result = Controllers.GameControllers.Remote.REST.GET("login.php", "username=" + Uri.EscapeDataString(username ?? "") + "&password=" + Uri.EscapeDataString(password ?? ""));
             View.Resources.click.Play();
             switch (result)
             {

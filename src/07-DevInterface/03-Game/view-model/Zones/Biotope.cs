@@ -349,7 +349,7 @@ namespace Insectopia.Model.Zones
                 {
                     player.GetDeck().PutOnBottom(currentlyUnderCard);
                     Resources.unexpected.Play();
-                    CardGameEffect.Add(new BuryEffect(player, card));
+                    CardGameEffect.Add(new BuryEffect(player, currentlyUnderCard));
                 }
                 RemoveCardAt(pileIndex, pile.Count-2);
             }

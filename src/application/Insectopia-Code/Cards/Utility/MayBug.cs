@@ -44,7 +44,7 @@ namespace Insectopia.Cards
                     
                     ownBiotope.Insert(cardToBury, indexOnBiotopeOfCard);
                     DiagonalDirection whichDiagonal = DirectionForPlayingAsTo(recipient, indexOnBiotopeOfCard);
-                    GameLog.Enter(new PlayedCard(card, whichDiagonal, recipient));
+                    GameLog.Enter(new PlayedCard(cardToBury, whichDiagonal, recipient));
                     cardToBury.OnPlayByOnAs(recipient, recipient, cardToBury);
 
                     CardGameEffect.Add(new VisualCardEffect(card));

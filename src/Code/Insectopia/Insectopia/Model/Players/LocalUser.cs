@@ -69,7 +69,7 @@ namespace Insectopia.Model.Players {
 				string randomSeedString = RNG.RandomSeed().ToString();
 				startOfPvpData.decklistIndicesShuffled = Decklist();
 				string shuffledDecklist = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Game1.Serialize(startOfPvpData)));
-				REST.GET("submitDecklist.php", "filename=" + randomSeedString + "&decklist=" + shuffledDecklist);
+				REST.GET("submitDecklist.php", "filename=" + randomSeedString + "&decklist=" + System.Uri.EscapeDataString(shuffledDecklist));
 			}
 		}
 

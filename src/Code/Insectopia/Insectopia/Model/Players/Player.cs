@@ -471,6 +471,7 @@ namespace Insectopia.Model.Players {
 
 		//part of controllers
 		public virtual void OnEndTurn() {
+			PlayRestriction nextTurnsRestriction = null; // set after the cleanup, which ends this turn's restriction
 			if (CenterCard()?.Has(Keyword.SupremeHunter) == true) {
 				AddExtraWinPoints(3);
 				CardGameEffect.Add(new VisualCardEffect(CenterCard(), Resources.vpGainIcon));
@@ -478,12 +479,12 @@ namespace Insectopia.Model.Players {
 			if (CenterCard()?.Has(Keyword.Attractor) == true) {
 				Card attrator = CenterCard();
 				PlayRestriction playRestriction = new PlayRestriction(new List<CardBorder> { CardBorder.yellow, CardBorder.red, CardBorder.green }, biotope, attrator);
-				SetPlayRestriction(playRestriction);
+				nextTurnsRestriction = playRestriction;
 			}
 			if (Game1.OpponentOf(this).CenterCard()?.Has(Keyword.Attractor) == true) {
 				Card attracted = Game1.OpponentOf(this).CenterCard();
 				PlayRestriction playRestriction = new PlayRestriction(new List<CardBorder> { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(this).GetBiotope(), attracted);
-				SetPlayRestriction(playRestriction);
+				nextTurnsRestriction = playRestriction;
 			}
 			if (CenterCard()?.Has(Keyword.ResourceHunter) == true) {
 				if (deck.DrawCards(this, 1).Count > 0) {
@@ -537,7 +538,7 @@ namespace Insectopia.Model.Players {
 				if (card.Has(Keyword.XmasTime)) {
 					PlayRestriction xmasTimeRestriction = new PlayRestriction((Game1.OpponentOf(this)).GetBiotope(), card);
 					CardGameEffect.Add(new VisualCardEffect(card, Resources.playAnyColorHere));
-					SetPlayRestriction(xmasTimeRestriction);
+					nextTurnsRestriction = xmasTimeRestriction;
 				}
 			}
 
@@ -566,6 +567,7 @@ namespace Insectopia.Model.Players {
 				}
 			}
 			Cleanup();
+			if (nextTurnsRestriction != null) SetPlayRestriction(nextTurnsRestriction);
 		}
 		//part of cardevents
 		public void SetHasPlayedCard(bool hasPlayedCard) {

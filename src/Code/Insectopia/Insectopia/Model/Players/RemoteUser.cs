@@ -66,17 +66,20 @@ namespace Insectopia.Model.Players {
 		}
 
 		internal override void ShuffleDeck() {
-			try {
-				var littleData = REST.GET("loadDeck.php", "filename=" + RNG.RandomSeed().ToString());
-				var decklistData = Game1.DeserializeFrom<StartOfPvpData>(littleData);
-				deck.Clear();
-				for (int i = 0; i < decklistData.decklistIndicesShuffled.Count; i += 1) {
-					var builtDeckFromDatagram = Collection.allCards[decklistData.decklistIndicesShuffled[i]];
-					deck.Add(builtDeckFromDatagram());
+			while (true) { // until the opponent's game has uploaded its shuffled deck
+				try {
+					var littleData = REST.GET("loadDeck.php", "filename=" + RNG.RandomSeed().ToString());
+					var decklistData = Game1.DeserializeFrom<StartOfPvpData>(littleData);
+					deck.Clear();
+					for (int i = 0; i < decklistData.decklistIndicesShuffled.Count; i += 1) {
+						var builtDeckFromDatagram = Collection.allCards[decklistData.decklistIndicesShuffled[i]];
+						deck.Add(builtDeckFromDatagram());
+					}
+					View.Resources.shuffle.Play();
+					return;
+				} catch {
+					System.Threading.Thread.Sleep(REST.RETRY_DELAY_MILLISECONDS);
 				}
-				View.Resources.shuffle.Play();
-			} catch {
-				ShuffleDeck();
 			}
 		}
 	}

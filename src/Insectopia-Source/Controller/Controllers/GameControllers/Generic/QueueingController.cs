@@ -90,11 +90,11 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
             string remoteFileName = prefix + RNG.RandomSeed();
 
             StartOfPvpData dto = new StartOfPvpData();
-            dto.opponentsCredentials = Login.loginCredentials;
+            dto.opponentsCredentials = new LoginCredentials { Username = Login.loginCredentials.Username }; // the password stays with its owner
             dto.decklistIndicesShuffled = shuffledDeck.ConvertAll(Collection.IndexOf);
 
             string serialized = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Game1.Serialize(dto)));
-            REST.GETint("submitDecklist.php", "filename="+ remoteFileName +"&decklist=" + serialized);
+            REST.GETint("submitDecklist.php", "filename="+ remoteFileName +"&decklist=" + Uri.EscapeDataString(serialized));
         }
 
         private void StartBattlingAfterPopulatingOpponentFrom(StartOfPvpData opponentData)

@@ -177,6 +177,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
     static class REST
     {
         static string backendURL = Environment.GetEnvironmentVariable("INSECTOPIA_BACKEND_URL") ?? "http://www.cardgame-backend.example/backend/";
+        internal static int RETRY_DELAY_MILLISECONDS = 500;
 
         internal static void UpdateOwnAccountInBackend()
         {
@@ -186,12 +187,12 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
         internal static void UpdateAccountInBackend(Account account, string username /*<- should be same as Login.loginCredentials.Username*/, string? password /*<- should be same as Login.loginCredentials.Password*/)
         {
             string accountStr = Game1.Serialize(account);
-            GET("updateAccount.php", "username=" + username + "&password=" + password + "&accountData=" + accountStr);
+            GET("updateAccount.php", "username=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(password ?? "") + "&accountData=" + Uri.EscapeDataString(accountStr));
         }
 
         internal static Account? GETaccount(string username, string? password)
         {
-            string response = GET("login.php", "username=" + username + "&password=" + password);
+            string response = GET("login.php", "username=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(password ?? ""));
             return (Account?)Game1.DeserializeFrom<Account>(response);
         }
 
@@ -203,21 +204,24 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
 
         internal static string GET(string phpFile, string parameters)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(backendURL + phpFile + "?" + parameters);
-            request.Method = "GET";
+            while (true) // until the backend answers
+            {
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(backendURL + phpFile + "?" + parameters);
+                request.Method = "GET";
 
-            try
-            {
-                WebResponse response = request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-                string responseStr = sr.ReadToEnd();
-                sr.Close();
-                response.Close();
-                return responseStr;
-            }
-            catch
-            {
-                return GET(phpFile, parameters);
+                try
+                {
+                    using WebResponse response = request.GetResponse();
+                    using StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
+                    string responseStr = sr.ReadToEnd();
+                    sr.Close();
+                    response.Close();
+                    return responseStr;
+                }
+                catch
+                {
+                    Thread.Sleep(RETRY_DELAY_MILLISECONDS);
+                }
             }
         }
 
