@@ -24,7 +24,6 @@ namespace Insectopia.Cards
             if(toBury != null)
             {
                 CardBorder borderOfBuriedCard = toBury.GetCardBorder();
-                bool borderOfBuriedCardIsRevealed = toBury.IsRevealed();
 
                 CardGameEffect.Add(new VisualCardEffect(card, AppropriateIconFor(borderOfBuriedCard)));
 

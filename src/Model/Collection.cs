@@ -415,42 +415,42 @@ internal static class Collection
             out var redEpics);
         DistributeCardsByRarity(out var commonCards, out var rareCards, out var epicCards);
 
-        Func<Card> funcCard;
+        Func<Card> greenCommon1;
 
-        funcCard = RNG.RandomFrom(greenCommons);
-        Func<Card> funcCard2 = RNG.RandomFrom(yellowCommons);
-        Func<Card> funcCard3 = RNG.RandomFrom(redCommons);
-        Func<Card> funcCard4 = RNG.RandomFrom(greenCommons);
-        Func<Card> funcCard5 = RNG.RandomFrom(yellowCommons);
-        Func<Card> funcCard6 = RNG.RandomFrom(greenCommons);
-        Func<Card> funcCard7 = RNG.RandomFrom(commonCards);
-        Func<Card> funcCard8 = RNG.RandomFrom(commonCards);
-        Func<Card> funcCard9 = RNG.RandomFrom(commonCards);
-        Func<Card> funcCard10 = RNG.RandomFrom(greenUncommons);
-        Func<Card> funcCard11 = RNG.RandomFrom(yellowUncommons);
-        Func<Card> funcCard12 = RNG.RandomFrom(redUncommons);
-        Func<Card> funcCard13 = RNG.RandomFrom(rareCards);
-        Func<Card> funcCard14 = RNG.RandomFrom(epicCards);
+        greenCommon1 = RNG.RandomFrom(greenCommons);
+        Func<Card> yellowCommon1 = RNG.RandomFrom(yellowCommons);
+        Func<Card> redCommon = RNG.RandomFrom(redCommons);
+        Func<Card> greenCommon2 = RNG.RandomFrom(greenCommons);
+        Func<Card> yellowCommon2 = RNG.RandomFrom(yellowCommons);
+        Func<Card> greenCommon3 = RNG.RandomFrom(greenCommons);
+        Func<Card> common1 = RNG.RandomFrom(commonCards);
+        Func<Card> common2 = RNG.RandomFrom(commonCards);
+        Func<Card> common3 = RNG.RandomFrom(commonCards);
+        Func<Card> greenUncommon = RNG.RandomFrom(greenUncommons);
+        Func<Card> yellowUncommon = RNG.RandomFrom(yellowUncommons);
+        Func<Card> redUncommon = RNG.RandomFrom(redUncommons);
+        Func<Card> rareCard = RNG.RandomFrom(rareCards);
+        Func<Card> epicCard = RNG.RandomFrom(epicCards);
 
 
         for (int i = 0; i < 4; i++)
         {
-            unshuffledPile.Add(funcCard());
-            unshuffledPile.Add(funcCard2());
-            unshuffledPile.Add(funcCard3());
-            unshuffledPile.Add(funcCard4());
-            unshuffledPile.Add(funcCard5());
-            unshuffledPile.Add(funcCard7());
+            unshuffledPile.Add(greenCommon1());
+            unshuffledPile.Add(yellowCommon1());
+            unshuffledPile.Add(redCommon());
+            unshuffledPile.Add(greenCommon2());
+            unshuffledPile.Add(yellowCommon2());
+            unshuffledPile.Add(common1());
         }
         for (int i = 0; i < 3; i++)
         {
-            unshuffledPile.Add(funcCard10());
-            unshuffledPile.Add(funcCard11());
-            unshuffledPile.Add(funcCard12());
-            unshuffledPile.Add(funcCard13());
-            unshuffledPile.Add(funcCard8());
+            unshuffledPile.Add(greenUncommon());
+            unshuffledPile.Add(yellowUncommon());
+            unshuffledPile.Add(redUncommon());
+            unshuffledPile.Add(rareCard());
+            unshuffledPile.Add(common2());
         }
-        unshuffledPile.Add(funcCard14());
+        unshuffledPile.Add(epicCard());
         
         PopulateWithShuffledCardsFrom(deck, 40, unshuffledPile);
     }

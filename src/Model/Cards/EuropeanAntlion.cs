@@ -18,20 +18,20 @@ namespace Insectopia.Model.Cards
         {
             List<Player> players = new List<Player>() { recipient, Game1.OpponentOf(recipient) };
 
-            foreach (Player x_player in players)
+            foreach (Player affectedPlayer in players)
             {
-                BuryRandomGreenCardFromHand controller = new BuryRandomGreenCardFromHand(x_player, (GameController)Game1.CurrentController());
+                BuryRandomGreenCardFromHand controller = new BuryRandomGreenCardFromHand(affectedPlayer, (GameController)Game1.CurrentController());
 
                 if (controller.ListOptions().Count > 0)
                 {
-                    x_player.GainControlVia(controller);
+                    affectedPlayer.GainControlVia(controller);
 
                     CardGameEffect
                         .Add(new VisualCardEffect(card, Resources.buryIcon));
                 }
-                else if (x_player.HandSize() > 0)
+                else if (affectedPlayer.HandSize() > 0)
                 {
-                    x_player.RevealColorsInHand();
+                    affectedPlayer.RevealColorsInHand();
 
                     CardGameEffect
                         .Add(new VisualCardEffect(card, Resources.revealedIcon));

@@ -31,14 +31,14 @@ namespace Insectopia.Model.Cards
 
         private static int CalculateRewardFor(Player player)
         {
-            int count1 = player.GetHand().Count();
-            int count2 = Game1.OpponentOf(player).GetHand().Count();
+            int ownHandSize = player.GetHand().Count();
+            int opponentsHandSize = Game1.OpponentOf(player).GetHand().Count();
 
-            if (count1 > count2)
+            if (ownHandSize > opponentsHandSize)
             {
-                return count2;
+                return opponentsHandSize;
             }
-            return count1;
+            return ownHandSize;
         }
     }
 }

@@ -14,8 +14,8 @@ namespace Insectopia.Model.Cards
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {
-            int recipiHandsize = recipient.HandSize();
-            if (recipiHandsize > 0)
+            int recipientHandSize = recipient.HandSize();
+            if (recipientHandSize > 0)
             {
                 SpikeyHeadController spikeyHeadCtrl = new SpikeyHeadController(recipient, card, 0, (Controller.Controllers.GameControllers.GameController)Game1.CurrentController());
                 int optionCount = spikeyHeadCtrl.ListOptions().Count;
@@ -24,7 +24,7 @@ namespace Insectopia.Model.Cards
                     recipient.GainControlVia(spikeyHeadCtrl);
                     CardGameEffect.Add(new VisualCardEffect(card, Resources.buryIcon));
                 }
-                if (optionCount < AMOUNT_TO_DEVOUR && recipiHandsize >= AMOUNT_TO_DEVOUR)
+                if (optionCount < AMOUNT_TO_DEVOUR && recipientHandSize >= AMOUNT_TO_DEVOUR)
                 {
                     recipient.RevealColorsInHand();
                     CardGameEffect.Add(new VisualCardEffect(card, Resources.revealedIcon));

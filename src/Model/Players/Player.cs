@@ -82,8 +82,8 @@ namespace Insectopia.Model.Players {
 		}
 
 		//part of model analysis
-		public void SetExtraWinPoints(int i) {
-			extraWinPoints = i;
+		public void SetExtraWinPoints(int extraWinPoints) {
+			this.extraWinPoints = extraWinPoints;
 		}
 
 		//part of model analysis		architecture operations
@@ -110,15 +110,15 @@ namespace Insectopia.Model.Players {
 
 		//part of model analysis
 		public bool HasColonyAt(int pileIndex) {
-			int n = 0;
+			int adjacentYellows = 0;
 			if (HasCardInHandWith(Keyword.Colony)) {
 				for (int i = pileIndex; i < pileIndex + AntQueen.adjacentYellowsNeededForColony && i < biotope.PileCount(); i++) {
 					if (biotope.IsYellowAt(i) is not true) {
 						break;
 					}
-					n++;
+					adjacentYellows++;
 				}
-				if (n == AntQueen.adjacentYellowsNeededForColony) {
+				if (adjacentYellows == AntQueen.adjacentYellowsNeededForColony) {
 					return true;
 				}
 			}
@@ -320,9 +320,9 @@ namespace Insectopia.Model.Players {
 
 		//part of methods for effects    "part of card behaviour"
 		public void SwapBiotopesWith(Player player) {
-			Biotope biotopeFromPlayer = biotope;
+			Biotope ownBiotope = biotope;
 			biotope = player.biotope;
-			player.biotope = biotopeFromPlayer;
+			player.biotope = ownBiotope;
 		}
 
 		//part of methods for effects    "part of card behaviour"
@@ -477,14 +477,12 @@ namespace Insectopia.Model.Players {
 				CardGameEffect.Add(new VisualCardEffect(CenterCard(), Resources.vpGainIcon));
 			}
 			if (CenterCard()?.Has(Keyword.Attractor) == true) {
-				Card attrator = CenterCard();
-				PlayRestriction playRestriction = new PlayRestriction(new List<CardBorder> { CardBorder.yellow, CardBorder.red, CardBorder.green }, biotope, attrator);
-				nextTurnsRestriction = playRestriction;
+				Card attractor = CenterCard();
+				nextTurnsRestriction = new PlayRestriction(new List<CardBorder> { CardBorder.yellow, CardBorder.red, CardBorder.green }, biotope, attractor);
 			}
 			if (Game1.OpponentOf(this).CenterCard()?.Has(Keyword.Attractor) == true) {
-				Card attracted = Game1.OpponentOf(this).CenterCard();
-				PlayRestriction playRestriction = new PlayRestriction(new List<CardBorder> { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(this).GetBiotope(), attracted);
-				nextTurnsRestriction = playRestriction;
+				Card opponentsAttractor = Game1.OpponentOf(this).CenterCard();
+				nextTurnsRestriction = new PlayRestriction(new List<CardBorder> { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(this).GetBiotope(), opponentsAttractor);
 			}
 			if (CenterCard()?.Has(Keyword.ResourceHunter) == true) {
 				if (deck.DrawCards(this, 1).Count > 0) {
@@ -606,8 +604,8 @@ namespace Insectopia.Model.Players {
 			return deck.TryDrawingCardsWithExchangeValueLessThan(this, amount, tooHighOfAnExchangeValue) > 0;
 		}
 		//part of cardevents
-		public bool DrawCardWithExchangeValueMoreThan(int tooHighOfAnExchangeValue) {
-			return deck.DrawCardsWithExchangeValueMoreThan(this, 1, tooHighOfAnExchangeValue) > 0;
+		public bool DrawCardWithExchangeValueMoreThan(int exchangeValue) {
+			return deck.DrawCardsWithExchangeValueMoreThan(this, 1, exchangeValue) > 0;
 		}
 
 		//part of cardevents	"part of cardbehaviour"		"part of devour option"		"part of controllers"
@@ -677,13 +675,13 @@ namespace Insectopia.Model.Players {
 
 		//part of cardevents    "part of OnEndTurn"
 		protected int CountOf(Cardtype type, Player player) {
-			int micros = 0;
+			int count = 0;
 			for (int i = 0; i < player.GetBiotope().PileCount(); i++) {
 				if (player.GetBiotope().GetTopCardAt(i).GetCardtype() == type) {
-					micros++;
+					count++;
 				}
 			}
-			return micros;
+			return count;
 		}
 	}
 }

@@ -61,19 +61,17 @@ namespace Insectopia.Model.Players {
 		//"part of abstract"					Player
 		//"part of constructor"					Game1
 		internal override void GainControlVia(GameController controller) {
-			RemoteController remoteController = new RemoteController(controller);
-			Game1.SetControllerTo(remoteController);
+			Game1.SetControllerTo(new RemoteController(controller));
 		}
 
 		internal override void ShuffleDeck() {
 			while (true) { // until the opponent's game has uploaded its shuffled deck
 				try {
-					var littleData = REST.GET("loadDeck.php", "filename=" + RNG.RandomSeed().ToString());
-					var decklistData = Game1.DeserializeFrom<StartOfPvpData>(littleData);
+					var json = REST.GET("loadDeck.php", "filename=" + RNG.RandomSeed().ToString());
+					var decklistData = Game1.DeserializeFrom<StartOfPvpData>(json);
 					deck.Clear();
 					for (int i = 0; i < decklistData.decklistIndicesShuffled.Count; i += 1) {
-						var builtDeckFromDatagram = Collection.allCards[decklistData.decklistIndicesShuffled[i]];
-						deck.Add(builtDeckFromDatagram());
+						deck.Add(Collection.allCards[decklistData.decklistIndicesShuffled[i]]());
 					}
 					View.Resources.shuffle.Play();
 					return;

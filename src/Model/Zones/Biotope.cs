@@ -72,12 +72,12 @@ namespace Insectopia.Model.Zones
             GetPile (pileIndex).Add (card);
             OnChange ();
         }
-        internal List<Card> RemovePileAt(int n)
+        internal List<Card> RemovePileAt(int pileIndex)
         {
-            if (n >= 0 && n < cards.Count)
+            if (pileIndex >= 0 && pileIndex < cards.Count)
             {
-                List<Card> pile = cards[n];
-                cards.RemoveAt(n);
+                List<Card> pile = cards[pileIndex];
+                cards.RemoveAt(pileIndex);
                 OnChange();
                 return pile;
             }
@@ -107,12 +107,12 @@ namespace Insectopia.Model.Zones
 
         public bool FakeDevourAtFrom(int target, int source)
         {
-            List<Card> devourer = GetPile(source);
+            List<Card> devourerPile = GetPile(source);
             List<Card> preyPile = RemovePileAt(target);
             if (preyPile == null)
                 return false;
             else
-                devourer.InsertRange(0, preyPile);
+                devourerPile.InsertRange(0, preyPile);
             return true;
         }
 
@@ -279,12 +279,12 @@ namespace Insectopia.Model.Zones
 
         private List<Card> Rightmost2ndLargestPile()
         {
-            int maxInFacedownPile = SizeOf2ndLargestPile ();
+            int secondLargestPileSize = SizeOf2ndLargestPile ();
             List<Card> rightmost = null;
             for (int i = cards.Count-1; i >= 0; i--)
             {
                 List<Card> pile = cards [i];
-                if (pile.Count == maxInFacedownPile)
+                if (pile.Count == secondLargestPileSize)
                 {
                     rightmost = pile;
                     break;

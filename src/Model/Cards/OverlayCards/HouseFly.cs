@@ -15,15 +15,15 @@ namespace Insectopia.Model.Cards.OverlayCards
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {
-            int n = CountOf(CardBorder.red, Game1.OpponentOf(recipient));
+            int opponentsRedCards = CountOf(CardBorder.red, Game1.OpponentOf(recipient));
             if (recipient.GetBiotope().IsYellowUnder(card)) // Secondary Effects
             {
                 player.SetPlayRestriction(null);
                 CardGameEffect.Add(new VisualCardEffect(card, Resources.playAgain));
             }
-            if (n > 0) //Card Effect.
+            if (opponentsRedCards > 0) //Card Effect.
             {
-                recipient.AddExtraWinPoints(n);
+                recipient.AddExtraWinPoints(opponentsRedCards);
                 CardGameEffect.Add(new VisualCardEffect(card, Resources.vpGainIcon));
             }
         }

@@ -15,10 +15,10 @@ namespace Insectopia.Model.Cards.OverlayCards
 
         public override void OnPlayByOnAs(Player player, Player recipient, Card card)
         {
-            int n = CountOf(CardBorder.red,Game1.OpponentOf(recipient));
-            if (n > 0)
+            int opponentsRedCards = CountOf(CardBorder.red,Game1.OpponentOf(recipient));
+            if (opponentsRedCards > 0)
             {
-                recipient.AddExtraWinPoints(n);
+                recipient.AddExtraWinPoints(opponentsRedCards);
                 CardGameEffect.Add(new VisualCardEffect(card, Resources.vpGainIcon));
             }
         }
