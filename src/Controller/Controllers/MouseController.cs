@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework.Input;
 using System.Linq;
-using static System.Formats.Asn1.AsnWriter;
 
 // https://stackoverflow.com/questions/30493718/distinguish-between-mouse-click-and-mouse-hold
 // needed a way to make sure that clicking and dragging weren't allowed to happen at the same time.

@@ -40,11 +40,11 @@ namespace Insectopia.Controller.Options
                 Game1.SetRoomTo(new View.Rooms.ChestOpening());
             }
         }
-        private bool TryPaying(int amount)
+        private bool TryPaying(int price)
         { 
-            if (View.Rooms.Home.userAccount.gold >= amount)
+            if (View.Rooms.Home.userAccount.gold >= price)
             {
-                Pay(amount);
+                Pay(price);
                 View.Resources.cashier.Play();
                 return true;
             }
@@ -52,9 +52,9 @@ namespace Insectopia.Controller.Options
             return false;
         }
 
-        private void Pay(int amount)
+        private void Pay(int price)
         { 
-            View.Rooms.Home.userAccount.gold -= amount;
+            View.Rooms.Home.userAccount.gold -= price;
             Controllers.GameControllers.Remote.REST.UpdateOwnAccountInBackend();
             AddChestsToQueue(this.amount);
             Game1.SetRoomTo(new View.Rooms.ChestOpening());

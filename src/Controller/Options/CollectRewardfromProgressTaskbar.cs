@@ -15,14 +15,14 @@ namespace Insectopia.Controller.Options
             this.chestSlot = chestSlot;
         }
 
-        private void AddChestsToQueue(int n)
+        private void AddChestsToQueue(int amount)
         {
-            if (n == 0)
+            if (amount == 0)
             {
                 View.Rooms.ChestOpening.GetChestQueue().Add(Model.Collection.CreateSeasonalRewardPack());
                 return;
             }
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < amount; i++)
             {
                 View.Rooms.ChestOpening.GetChestQueue().Add(Model.Collection.CreateBoosterPack());
             }

@@ -27,16 +27,16 @@ namespace Insectopia.Controller.Options
         {
             Game1.SetControllerTo(previousController);
             Hand hand = player.GetHand();
-            Card bw = hand.CardAt(handIndex);
-            hand.Remove(bw);
-            player.GetBiotope().ReplaceWith(source, bw);
+            Card handCard = hand.CardAt(handIndex);
+            hand.Remove(handCard);
+            player.GetBiotope().ReplaceWith(source, handCard);
             hand.Add(source);
 
             source.Reveal(); // Now Form a Flower no longer triggers
 
             // Form a Flower doesn't actually trigger the <On Play>-effect of the Butterfly Weed.
             // However, Bluebells does.
-            bw.OnPlayByOnAs(player, player, bw);
+            handCard.OnPlayByOnAs(player, player, handCard);
         }
     }
 }

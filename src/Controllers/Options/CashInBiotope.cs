@@ -39,11 +39,11 @@ internal class CashInBiotope : Controller.Options.NonPassButtonOption
         Biotope playersBiotope = initiator.GetBiotope();
         for(int i = 0; i < playersBiotope.PileCount(); i++)
         {
-            Card coveredCard = playersBiotope.GetTopCardAt(i);
-            if(coveredCard.Has(Keyword.Agriculture))
+            Card topCard = playersBiotope.GetTopCardAt(i);
+            if(topCard.Has(Keyword.Agriculture))
             {
                 initiator.AddExtraWinPoints(SugarMaple.equilibriumBonus);
-                View.Effects.CardGameEffect.Add(new View.Effects.VisualCardEffect(coveredCard, View.Resources.vpGainIcon));
+                View.Effects.CardGameEffect.Add(new View.Effects.VisualCardEffect(topCard, View.Resources.vpGainIcon));
             }
         }
     }

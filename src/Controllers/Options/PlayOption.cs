@@ -63,13 +63,13 @@ namespace Insectopia.Controllers.Options
         private void TriggerAnyDefensiveSwarming()
         {
             // Loop over cards on the recipient's board to see if any of them has Defensive Swarming.
-            Model.Zones.Biotope playersBoard = recipient.GetBiotope();
-            for (int i = 0; i < playersBoard.PileCount(); i++)
+            Model.Zones.Biotope recipientsBoard = recipient.GetBiotope();
+            for (int i = 0; i < recipientsBoard.PileCount(); i++)
             { 
-                Model.Cards.Card cardPile = playersBoard.GetTopCardAt(i);
-                if (cardPile.Has(Keyword.DefensiveSwarming) && recipient.DrawCardsTyped(1, Cardtype.bee) > 0)
+                Model.Cards.Card topCard = recipientsBoard.GetTopCardAt(i);
+                if (topCard.Has(Keyword.DefensiveSwarming) && recipient.DrawCardsTyped(1, Cardtype.bee) > 0)
                 {
-                    View.Effects.CardGameEffect.Add(new View.Effects.VisualCardEffect(cardPile, Resources.drawIcon)); //CardEffects
+                    View.Effects.CardGameEffect.Add(new View.Effects.VisualCardEffect(topCard, Resources.drawIcon)); //CardEffects
                 }
             }
         }
@@ -89,8 +89,8 @@ namespace Insectopia.Controllers.Options
                 if (player.GetBiotope().GetTopCardAt(i).Has(Keyword.XmasTime))
                 { 
                     Card xmasTimeCard = player.GetBiotope().GetTopCardAt(i);
-                    PlayRestriction firstxmaspr = new PlayRestriction(new List<CardBorder>() { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(player).GetBiotope(), xmasTimeCard);
-                    player.SetPlayRestriction(firstxmaspr);
+                    PlayRestriction restriction = new PlayRestriction(new List<CardBorder>() { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(player).GetBiotope(), xmasTimeCard);
+                    player.SetPlayRestriction(restriction);
                 }
             }
 
@@ -99,8 +99,8 @@ namespace Insectopia.Controllers.Options
                 if (Game1.OpponentOf(player).GetBiotope().GetTopCardAt(i).Has(Keyword.XmasTime))
                 { 
                     Card xmasTimeCard = Game1.OpponentOf(player).GetBiotope().GetTopCardAt(i);
-                    PlayRestriction firstXmasPr = new PlayRestriction(new List<CardBorder>() { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(player).GetBiotope(), xmasTimeCard);
-                    player.SetPlayRestriction(firstXmasPr);
+                    PlayRestriction restriction = new PlayRestriction(new List<CardBorder>() { CardBorder.yellow, CardBorder.red, CardBorder.green }, Game1.OpponentOf(player).GetBiotope(), xmasTimeCard);
+                    player.SetPlayRestriction(restriction);
                 }
             }
         }

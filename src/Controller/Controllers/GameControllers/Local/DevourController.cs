@@ -17,8 +17,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Local
 
         internal override bool CanPass()
         {
-            List<Option> options = ListOptions();
-            if (options.Count != 0) return false;
+            if (ListOptions().Count != 0) return false;
             return true;
         }
 

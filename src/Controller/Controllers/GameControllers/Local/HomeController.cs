@@ -21,7 +21,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Local
 
         internal override List<Option> ListOptions()
         {
-            List<Option> options = new List<Option>()
+            return new List<Option>()
             {
                 new LoadDeck(SelectForQueue, true, Layout.playRankedHitbox),
                 new LoadDeck(TestAgainstAI, true, Layout.testDeckVSAIHitbox),
@@ -31,7 +31,6 @@ namespace Insectopia.Controller.Controllers.GameControllers.Local
                 new GoToDeckEditor(),
                 new GoToShop()
             };
-            return options;
         }
 
         private void SelectForQueue(Decklist decklist)

@@ -27,9 +27,9 @@ namespace Insectopia.Controller.Controllers.GameControllers.Local
 
         internal override void DrawOverBiotopeOfWith(Player player, SpriteBatch _spritebatch)
         {
-            Vector2 tweakedHeight = Resources.bigfont.MeasureString(Layout.choosePrompt) / 2;
+            Vector2 middle = Resources.bigfont.MeasureString(Layout.choosePrompt) / 2;
             Vector2 textLocation = new Vector2(910, 490);
-            _spritebatch.DrawString(Resources.bigfont, Layout.choosePrompt, textLocation, Color.White, 0, tweakedHeight, 1, SpriteEffects.None, 0.5f);
+            _spritebatch.DrawString(Resources.bigfont, Layout.choosePrompt, textLocation, Color.White, 0, middle, 1, SpriteEffects.None, 0.5f);
         }
 
         internal override void DrawUnderBiotopeOfWith(Player player, SpriteBatch _spritebatch)

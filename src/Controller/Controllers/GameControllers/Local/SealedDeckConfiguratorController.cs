@@ -67,8 +67,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Local
             }
             if(Layout.submitButtonPosition.Contains(Cursor()) && CanSubmit())
             {
-                var tempDeck = CreateUnshuffledDeck();
-                Game1.GetPlayer1().PopulateDeckWith(tempDeck);
+                Game1.GetPlayer1().PopulateDeckWith(CreateUnshuffledDeck());
 
                 commonEliminateCount = 0;
                 uncommonEliminateCount = 0;

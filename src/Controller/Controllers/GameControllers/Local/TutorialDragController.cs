@@ -126,9 +126,9 @@ class TutorialDragController : DragController
                 }
                 break;
             case TutorialLesson.cashIn:
-                var cashInHitbox = Layout.GetOnBoardHitboxFor(player.GetBiotope().GetTopCardAt(5)).Location 
+                var equilibriumButtonPosition = Layout.GetOnBoardHitboxFor(player.GetBiotope().GetTopCardAt(5)).Location 
                     + Layout.equilibriumButtonOffset;
-                options.Add(new CashInBiotope(this, new Rectangle(cashInHitbox, Layout.equilibriumButtonSize), 
+                options.Add(new CashInBiotope(this, new Rectangle(equilibriumButtonPosition, Layout.equilibriumButtonSize), 
                                               2));
                 break;
             case TutorialLesson.woodenBoxes:

@@ -12,8 +12,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.RandomChoosers
 
         internal override void Update()
         {
-            int i = RandomOptionIndex();
-            PerformOutOf(i, this.ListOptions());
+            PerformOutOf(RandomOptionIndex(), this.ListOptions());
         }
 
         int RandomOptionIndex()

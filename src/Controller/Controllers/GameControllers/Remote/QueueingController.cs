@@ -105,10 +105,10 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
 
         private void TryLoadingOpponentsDecklist()
         {
-            StartOfPvpData listOrNull = DownloadOpponentData();
-            if (listOrNull != null)
+            StartOfPvpData opponentData = DownloadOpponentData();
+            if (opponentData != null)
             {
-                StartBattlingAfterPopulatingOpponentFrom(listOrNull);
+                StartBattlingAfterPopulatingOpponentFrom(opponentData);
             }
             else
             {

@@ -193,7 +193,7 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
         internal static Account? GETaccount(string username, string? password)
         {
             string response = GET("login.php", "username=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(password ?? ""));
-            return (Account?)Game1.DeserializeFrom<Account>(response);
+            return Game1.DeserializeFrom<Account>(response);
         }
 
         internal static int GETint(string phpFile, string parameters)
