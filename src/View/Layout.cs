@@ -653,8 +653,6 @@ internal static class Layout
         Game1.GetPlayer1(),
         Game1.GetPlayer1().GetBiotope().PileCount() - 1, 0).Right;
         int y = biotopeY_player1;
-        int borderSize = biotopeX_player1;
-        int width = biotopeWidth;
 
         if (Game1.GetPlayer1().GetBiotope().PileCount() == 0)
         {
@@ -671,8 +669,6 @@ internal static class Layout
         Game1.GetPlayer2(),
         Game1.GetPlayer2().GetBiotope().PileCount() - 1, 0).Right;
         int y = biotopeY_player2;
-        int borderSize = biotopeX_player2;
-        int width = biotopeWidth;
 
         if (Game1.GetPlayer2().GetBiotope().PileCount() == 0)
         {
@@ -726,7 +722,7 @@ internal static class Layout
             //that is, when there are two cards in hand, we can calculate indentation
             //when the hand size is 1, we have a division by zero.
             cardIndentForHand = (yourHandArea.Width - hand.Count() * cardWidth) / (hand.Count() - 1);
-            cardIndentForHand = Math.Min(cardIndentForHand, 5);
+            cardIndentForHand = Math.Min(cardIndentForHand, spacing);
         }
         int y;
         if (player == Game1.GetPlayer1())
@@ -763,7 +759,7 @@ internal static class Layout
             = (yourBiotopeArea.Width
             - biotope.PileCount() * cardWidth)
             / (biotope.PileCount() - 1);
-            cardIndentForBiotope = Math.Min(cardIndentForBiotope, 5);
+            cardIndentForBiotope = Math.Min(cardIndentForBiotope, spacing);
         }
         int y;
         if (player == Game1.GetPlayer1())

@@ -23,11 +23,11 @@ namespace Insectopia.View.Animations
         {
             foreach (Card boardCard in Game1.ListBoardCards())
             {
-                Rectangle startOfHand = boardCard.Hitbox();
+                Rectangle startingHitbox = boardCard.Hitbox();
 
-                if (!startOfHand.Equals(Layout.GetOnBoardHitboxFor(boardCard)))
+                if (!startingHitbox.Equals(Layout.GetOnBoardHitboxFor(boardCard)))
                 {
-                    biotopeStartingPositions[boardCard] = startOfHand;
+                    biotopeStartingPositions[boardCard] = startingHitbox;
                 }
             }
             if (biotopeStartingPositions.Count == 0)

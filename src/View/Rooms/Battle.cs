@@ -172,9 +172,9 @@ namespace Insectopia.View.Rooms {
                 Rectangle target;
                 for (int i = 0; i < gameDeckSize; i++) {
                     target = Layout.GetDeckPosition(player, i);
-                    Card temp = player.GetDeck().CardAt(gameDeckSize - i - 1);
-                    if (temp.IsRevealed()) {
-                        DrawToWith(temp.GetSprite(), target, spriteBatch);
+                    Card card = player.GetDeck().CardAt(gameDeckSize - i - 1);
+                    if (card.IsRevealed()) {
+                        DrawToWith(card.GetSprite(), target, spriteBatch);
                     } else {
                         DrawToWith(Resources.cardBack, target, spriteBatch);
                     }
@@ -452,7 +452,6 @@ namespace Insectopia.View.Rooms {
 
             if (Game1.GetPlayer2() is RemoteUser)
             {
-                string timeText = TimeRemainingInCurrentTurn().ToString();
                 Rectangle timerTarget = Layout.yourClockHitbox;
                 
                 Color timerColor = Color.White;

@@ -170,7 +170,7 @@ class ChestOpening : Room
             {
                 spriteBatch.Draw(Resources.howManyIcon, Layout.howManyIconPlacing[i], Color.White);
                 Vector2 position = new((Layout.howManyIconPlacing[i].Center.X), Layout.howManyIconPlacing[i].Center.Y);
-                if (possessionAmount.Count == 3)
+                if (possessionAmount.Count == CARD_COUNT)
                 {
                     DrawTextInColoredCenteredOnWith(possessionAmount[i].ToString(), Resources.bigfont, Color.White, position, spriteBatch);
                 }

@@ -119,8 +119,8 @@ namespace Insectopia.View.Rooms
         {
             for (int slotIndex = 0; slotIndex < CardsIn(decklist); slotIndex++)
             {
-                var cardInSlot = CardInSlotOf(slotIndex, decklist).GetSprite();
-                DrawInWith(cardInSlot, Layout.HitboxForDeckListSlot(slotIndex), spriteBatch);
+                var spriteInSlot = CardInSlotOf(slotIndex, decklist).GetSprite();
+                DrawInWith(spriteInSlot, Layout.HitboxForDeckListSlot(slotIndex), spriteBatch);
             }
         }
 

@@ -156,7 +156,7 @@ namespace Insectopia.View.Rooms
 
         public static int GetChestIndexFor(ChestSlot chestSlot)
         {
-            return (currentPage - 1) * 3 + (int)chestSlot;
+            return (currentPage - FIRST_PAGE) * 3 + (int)chestSlot;
         }
         static internal bool IsNotOnLastPage() => currentPage < LAST_PAGE;
         static internal bool IsNotOnFirstPage() => currentPage > FIRST_PAGE;

@@ -27,7 +27,7 @@ namespace Insectopia.View.Rooms
             spriteBatch.DrawString(Resources.bigfont, yourScore.ToString(), Layout.yourScorePosition, Color.White);
             spriteBatch.DrawString(Resources.bigfont, opponentsScore.ToString(), Layout.opponentsScorePosition, Color.White);
             TryDrawingMMRChangeWith(spriteBatch);
-            spriteBatch.DrawString(Resources.giantfont, progressPointGain.ToString(), Layout.currencyGainPosition, Color.White);
+            spriteBatch.DrawString(Resources.giantfont, progressPointGain, Layout.currencyGainPosition, Color.White);
             spriteBatch.Draw(Resources.progressPointIcon, Layout.postGamePointsIconPosition, Color.White);
             spriteBatch.Draw(Resources.mainMenu_button, Layout.postGameGoHomeButtonHitbox, Color.White);
         }
@@ -84,7 +84,7 @@ namespace Insectopia.View.Rooms
 
         private void TryDrawingMMRChangeWith(SpriteBatch spriteBatch)
         {
-            if (Game1.GetPlayer2() is RemoteUser) spriteBatch.DrawString(Resources.giantfont, yourMMRchange.ToString(), Layout.yourMMRChangePosition, Color.White);
+            if (Game1.GetPlayer2() is RemoteUser) spriteBatch.DrawString(Resources.giantfont, yourMMRchange, Layout.yourMMRChangePosition, Color.White);
         }
 
         private void GainCurrencyForAs(Outcome outcome, Account account)
@@ -117,24 +117,24 @@ namespace Insectopia.View.Rooms
 
         private void DeleteMatchDataAndUpdateBothAccountsAfterAgainst(Outcome outcome, Account opponentsAccount)
         {
-            double RCop = DeleteMatchDataAndUpdateYourAccountAfterAgainst(outcome, opponentsAccount);
-            opponentsAccount.MMR -= RCop; // the opponent's own game stores its account: its password stays with it
+            double ratingChange = DeleteMatchDataAndUpdateYourAccountAfterAgainst(outcome, opponentsAccount);
+            opponentsAccount.MMR -= ratingChange; // the opponent's own game stores its account: its password stays with it
         }
 
         private double DeleteMatchDataAndUpdateYourAccountAfterAgainst(Outcome outcome, Account opponentsAccount)
         {
-            double RC = RatingChangeAfterForAgainst(outcome, Home.userAccount, opponentsAccount);
-            Home.userAccount.MMR += RC;
+            double ratingChange = RatingChangeAfterForAgainst(outcome, Home.userAccount, opponentsAccount);
+            Home.userAccount.MMR += ratingChange;
             REST.UpdateOwnAccountInBackend();
             REST.GET("delete.php", "matchID=" + RNG.RandomSeed());
-            return RC;
+            return ratingChange;
         }
 
         private double RatingChangeAfterForAgainst(Outcome outcome, Account protagonist, Account antagonist)
         {
             double expectedProtagonistScore = 1.0 / (1.0 + Math.Pow(10, (antagonist.MMR - protagonist.MMR) / 400.0));
             double K = 32;
-            return K * ((double)S(outcome) - expectedProtagonistScore);
+            return K * (S(outcome) - expectedProtagonistScore);
         }
 
         private double S(Outcome outcome)

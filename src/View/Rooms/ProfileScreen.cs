@@ -18,8 +18,8 @@ namespace Insectopia.View.Rooms
         {
             DrawInWith(Resources.homeScreen, Layout.screen, spriteBatch);
 
-            Vector2 ratingPositon = new Vector2(Layout.currencyIconPosition.Center.X + 100, Layout.currencyIconPosition.Center.Y);
-            Vector2 goldpPosition = new Vector2(Layout.goldIconPosition.Center.X + 100, Layout.goldIconPosition.Center.Y);
+            Vector2 progressPointsPosition = new Vector2(Layout.currencyIconPosition.Center.X + 100, Layout.currencyIconPosition.Center.Y);
+            Vector2 goldPosition = new Vector2(Layout.goldIconPosition.Center.X + 100, Layout.goldIconPosition.Center.Y);
 
 
             DrawInWith(Resources.playRankedButton, Layout.playRankedHitbox, spriteBatch);
@@ -36,8 +36,8 @@ namespace Insectopia.View.Rooms
             DrawPromptWith(spriteBatch);
             TryDrawingChestIndicatorWith(spriteBatch);
 
-            DrawTextInColoredCenteredOnWith(userAccount.progressPoints.ToString(), Resources.bigfont, Color.Black, ratingPositon, spriteBatch);
-            DrawTextInColoredCenteredOnWith(userAccount.gold.ToString(), Resources.bigfont, Color.Black, goldpPosition, spriteBatch);
+            DrawTextInColoredCenteredOnWith(userAccount.progressPoints.ToString(), Resources.bigfont, Color.Black, progressPointsPosition, spriteBatch);
+            DrawTextInColoredCenteredOnWith(userAccount.gold.ToString(), Resources.bigfont, Color.Black, goldPosition, spriteBatch);
             DrawTextInColoredCenteredOnWith(Math.Round(userAccount.MMR).ToString(), Resources.bigfont, Color.Black, Layout.ratingTextCenter, spriteBatch);
         }
 

@@ -57,8 +57,7 @@ namespace Insectopia.View.Rooms
 
         protected static void DrawTextInColoredCenteredOnWith(string text, SpriteFont font, Color color, Point center, SpriteBatch spriteBatch)
         {
-            Vector2 temporaryCenter = new Vector2(center.X, center.Y);
-            DrawTextInColoredCenteredOnWith(text, font, color, temporaryCenter, spriteBatch);
+            DrawTextInColoredCenteredOnWith(text, font, color, new Vector2(center.X, center.Y), spriteBatch);
         }
 
         protected static void DrawTextAtInWith(string text, Vector2 position, SpriteFont font, SpriteBatch spriteBatch)

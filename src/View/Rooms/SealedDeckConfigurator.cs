@@ -69,19 +69,19 @@ internal class SealedDeckConfigurator : Room
     {
 
         List<Func<Card>> list = new List<Func<Card>>();
-        Collection.DistributeCardsByColorAndRarity(out var redCommons, out var blueCommons, out var greenCommons, out var redUncommons, out var yellowUncommons, out var greenUncommons, out var blueEpics, out var greenEpics, out var yellowEpics);
+        Collection.DistributeCardsByColorAndRarity(out var greenCommons, out var yellowCommons, out var redCommons, out var greenUncommons, out var yellowUncommons, out var redUncommons, out var greenEpics, out var yellowEpics, out var redEpics);
         Collection.DistributeCardsByRarity(out var commons, out var uncommons, out var epics);
 
-        var redCommon1 = RNG.RandomFrom(redCommons);
-        var blueCommon1 = RNG.RandomFrom(blueCommons);
-        var greenCommon = RNG.RandomFrom(greenCommons);
-        var redCommon2 = RNG.RandomFrom(redCommons);
-        var blueCommon2 = RNG.RandomFrom(blueCommons);
+        var greenCommon1 = RNG.RandomFrom(greenCommons);
+        var yellowCommon1 = RNG.RandomFrom(yellowCommons);
+        var redCommon = RNG.RandomFrom(redCommons);
+        var greenCommon2 = RNG.RandomFrom(greenCommons);
+        var yellowCommon2 = RNG.RandomFrom(yellowCommons);
         var common1 = RNG.RandomFrom(commons);
         var common2 = RNG.RandomFrom(commons);
         var common3 = RNG.RandomFrom(commons);
-        var greenUncommon = RNG.RandomFrom(greenUncommons);
         var redUncommon = RNG.RandomFrom(redUncommons);
+        var greenUncommon = RNG.RandomFrom(greenUncommons);
         var yellowUncommon = RNG.RandomFrom(yellowUncommons);
         var uncommon1 = RNG.RandomFrom(uncommons);
         var uncommon2 = RNG.RandomFrom(uncommons);
@@ -90,16 +90,16 @@ internal class SealedDeckConfigurator : Room
         var epic3 = RNG.RandomFrom(epics);
         var epic4 = RNG.RandomFrom(epics);
 
-        list.Add(redCommon1);
-        list.Add(blueCommon1);
-        list.Add(greenCommon);
-        list.Add(redCommon2);
-        list.Add(blueCommon2);
+        list.Add(greenCommon1);
+        list.Add(yellowCommon1);
+        list.Add(redCommon);
+        list.Add(greenCommon2);
+        list.Add(yellowCommon2);
         list.Add(common1);
         list.Add(common2);
         list.Add(common3);
-        list.Add(greenUncommon);
         list.Add(redUncommon);
+        list.Add(greenUncommon);
         list.Add(yellowUncommon);
         list.Add(uncommon1);
         list.Add(uncommon2);
