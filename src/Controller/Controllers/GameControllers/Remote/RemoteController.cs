@@ -214,8 +214,6 @@ namespace Insectopia.Controller.Controllers.GameControllers.Remote
                     using WebResponse response = request.GetResponse();
                     using StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
                     string responseStr = sr.ReadToEnd();
-                    sr.Close();
-                    response.Close();
                     return responseStr;
                 }
                 catch
